@@ -1,0 +1,47 @@
+using System;
+using System.Windows.Data;
+using System.Windows;
+
+namespace WelneZo.Cymbal
+{
+    internal class EnumBooleanConverter : IValueConverter
+    {
+
+        #region IValueConverter メンバ
+
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            string parameterString = parameter as string;
+
+            if (parameterString == null || value == null)
+            {
+                return DependencyProperty.UnsetValue;
+            }
+
+            bool checkenum = Enum.IsDefined(value.GetType(), value);
+            if (!checkenum)
+            {
+                return DependencyProperty.UnsetValue;
+            }
+
+            object parameterValue = Enum.Parse(value.GetType(), parameterString);
+
+            return parameterValue.Equals(value);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            if (value == null)
+            {
+                return DependencyProperty.UnsetValue;
+            }
+            string parameterString = parameter as string;
+            if (parameterString == null || value.Equals(false))
+            {
+                return DependencyProperty.UnsetValue;
+            }
+            return Enum.Parse(targetType, parameterString);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Interactivity;
+using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
+
+namespace WelneZo.HDDUtility
+{
+    class ConfirmDialogAction : TriggerAction<DependencyObject>
+    {
+        protected override void Invoke(object parameter)
+        {
+            var args = parameter as InteractionRequestedEventArgs;
+            var confirmation = args.Context as Confirmation;
+            confirmation.Confirmed = (MessageBox.Show((args.Context.Content).ToString(), args.Context.Title, MessageBoxButton.OKCancel) == MessageBoxResult.OK);
+            args.Callback();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace WelneZo.HDDUtility
+{
+    /// <summary>
+    /// ジョブ管理サーバーの状態
+    /// </summary>
+    internal enum JobManagerEnumJobState
+    {
+        Idle = 0,
+        Starting = 1,
+        Ended = 2,
+        AbnormalEnded = 3
+    };
+
+    internal enum JobKindValue
+    {
+        IsNoSelected = 0,           //0
+        IsJobsInQue,                //1
+        IsJobsInHdd,                //2
+        IsJobsHistories             //3
+
+    }
+
+    internal enum JobManagerProcessingState
+    {
+        Idle = 0,
+        Printing = 1,
+        Holding = 2,
+        HoldCanceling = 3,
+        Canceling = 4,
+        Deleting = 5,
+        Moving = 6
+    };
+}

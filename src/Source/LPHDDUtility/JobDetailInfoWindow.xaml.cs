@@ -1,0 +1,20 @@
+using System.Windows;
+
+namespace WelneZo.HDDUtility
+{
+    /// <summary>
+    /// JobDetailInfoWindow.xaml の相互作用ロジック
+    /// </summary>
+    public partial class JobDetailInfoWindow : Window
+    {
+        #region Contractor
+        /// <summary>
+        /// JobDetailInfoWindow 初期化
+        /// </summary>
+        public JobDetailInfoWindow()
+        {
+            InitializeComponent();
+        }
+        #endregion Contractor
+    }
+}

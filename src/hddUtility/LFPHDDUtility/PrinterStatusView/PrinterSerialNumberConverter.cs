@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Data;
+using System.Globalization;
+using ViewModelBase;
+using WelneZo.HDDUtility.Properties;
+
+namespace WelneZo.HDDUtility
+{
+    class PrinterSerialNumberConverter : IValueConverter
+    {
+
+        public object Convert(object value, Type targetType,
+                    object parameter, CultureInfo culture)
+        {
+            var result = string.Empty;
+
+            var item = value as UpdatePrinterStatusEventArgs;
+
+            if (item != null)
+            {
+                result = item.Serial;
+            }
+
+            return result;
+        }
+
+        public object ConvertBack(object value, Type targetType,
+                    object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+
+    }
+}
