@@ -40,11 +40,11 @@ namespace WelneZo.HDDUtility
 
                         if (compareXType == typeof(string) && compareYType == typeof(string))
                         {
-                            compareResult = string.Compare(compareX.JobDataValue, compareY.JobDataValue); 
+                            compareResult = string.Compare((string)compareX.JobDataValue, (string)compareY.JobDataValue); 
                         }                        
                         else if (compareXType == typeof(System.UInt16) && compareYType == typeof(System.UInt16))
                         {
-                            compareResult = compareX.JobDataValue - compareY.JobDataValue;
+                            compareResult = (UInt16)compareX.JobDataValue - (UInt16)compareY.JobDataValue;
                         }
                         else if (compareXType == typeof(System.DateTime) &&
                             compareYType == typeof(System.DateTime))

@@ -4,7 +4,6 @@ using System.Security.Principal;
 using Microsoft.Win32;
 using WelneZo.HDDUtility.Properties;
 using System.Windows;
-using WelneZo.LFPDMDll;
 
 namespace WelneZo.HDDUtility
 {

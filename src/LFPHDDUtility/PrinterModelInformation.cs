@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 
-namespace WelneZo.Cymbal
+namespace WelneZo.HDDUtility
 {
     abstract class AbstractPrinterModelInformation
     {
@@ -23,6 +23,23 @@ namespace WelneZo.Cymbal
 
         public virtual UInt16 PaperSrcRoll { get { return 3; } }
         public virtual UInt16 PaperSrcCut { get { return 2; } }
+        public virtual UInt16 PaperSrcRoll_2 { get { return 4; } }
+        public virtual UInt16 PaperSrcRollAuto { get { return 5; } }
+        public virtual UInt16 PaperSrcCut_2 { get { return 6; } }
+
+        // ロール数
+        public virtual UInt16 NumOfRolls { get { return 1; } }
+        // 先頭移動(優先印刷)に対応しているか
+        public virtual bool IsSupportingMoveToFirst { get { return false; } }
+        // インクスロット数
+        public virtual UInt16 NumOfSlots { get { return (UInt16)InkNamesDictionary.Count; } }
+        // 保留原因のビット位置と警告情報の対応
+        public virtual Dictionary<int, DefineConstants.JobWarningInfoForHoldingJob> JobWarningInfoForHoldingJobDictionary
+        {
+            get { return new Dictionary<int, DefineConstants.JobWarningInfoForHoldingJob>(); }
+        }
+        // ステータス応答の用紙幅の単位(1/n inch)
+        public virtual uint PaperWidthUnitForStatusReply { get { return 360; } }
 
         // インク情報
         public abstract Dictionary<int, string> InkNamesDictionary { get; }

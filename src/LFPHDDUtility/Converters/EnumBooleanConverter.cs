@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Windows;
 
-namespace WelneZo.Cymbal
+namespace WelneZo.HDDUtility
 {
     internal class EnumBooleanConverter : IValueConverter
     {

@@ -25,6 +25,7 @@ namespace WelneZo.HDDUtility
 
     internal enum JobManagerProcessingState
     {
+        None = -1,
         Idle = 0,
         Printing = 1,
         Holding = 2,

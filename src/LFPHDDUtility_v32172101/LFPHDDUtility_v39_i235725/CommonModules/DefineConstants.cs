@@ -164,6 +164,34 @@ namespace WelneZo.HDDUtility
             PaperSettings = 1 << 2,
             /// <summary>0x08=ユーザー操作による原因</summary>
             UserOperation = 1 << 3,
+            /// <summary>原因なし</summary>
+            None = 0,
+            /// <summary>保留状態(電源による原因)</summary>
+            HoldStatus = PowerOff,
+            /// <summary>消耗品の不足</summary>
+            InkLow = Supplies,
+            /// <summary>用紙設定の相違</summary>
+            DiffFrmdPaper = PaperSettings,
+            /// <summary>ユーザー指定の一時停止</summary>
+            NoPaper = UserOperation,
+        }
+
+        /// <summary>
+        /// 処理待ちジョブの警告原因フラグ(ExcWarnningUpper)
+        /// </summary>
+        [Flags]
+        public enum JobWarningFactorForWaitingJob : byte
+        {
+            None = 0,
+            Ink1 = 1 << 0,
+            Ink2 = 1 << 1,
+            Ink3 = 1 << 2,
+            Ink4 = 1 << 3,
+            Ink5 = 1 << 4,
+            MantenanceBox1 = 1 << 5,
+            MantenanceBox2 = 1 << 6,
+            Paper = 1 << 7,
+            All = 0xFF,
         }
 
         /// <summary>
@@ -338,6 +366,7 @@ namespace WelneZo.HDDUtility
             ChangingBlackInk = 13,
             PrinterInitializing = 15,
             NWStandby = 19,
+            Standby = NWStandby,
         };
 
         /// <summary>プリンタ警告情報列挙型</summary>
@@ -433,6 +462,43 @@ namespace WelneZo.HDDUtility
             OutOfMemoryError = 72,
             Copying = 79,
             StrageDeviceError = 80,
+            // 表示文字列を持たないエラー
+            None = 3,
+            Reserved0 = 8,
+            Reserved1 = 11,
+            VentilationFanAvtive = 12,
+            VentilationFanStop = 13,
+            UnknownDevice = 15,
+            UnknownModel = 17,
+            BlackInkPickerStop = 18,
+            Reserved2 = 19,
+            NotConnected2 = 22,
+            PaperWidthError = 25,
+            Reserved3 = 28,
+            RemoteControl = 29,
+            KeepOutTemp = 31,
+            Reserved4 = 32,
+            AlocationError = 33,
+            StrageInitializeError = 35,
+            StrageInitializeError2 = 37,
+            Reserved5 = 40,
+            DataDiscoveryError = 41,
+            Reserved6 = 42,
+            OutOfService = 43,
+            Reserved7 = 44,
+            Reserved8 = 47,
+            RollingError5 = 48,
+            Reserved9 = 49,
+            Reserved10 = 50,
+            Reserved11 = 51,
+            RollingError6 = 52,
+            RollingError7 = 53,
+            Reserved12 = 55,
+            SyustemDoesntSupportType = 56,
+            Reserved13 = 59,
+            Reserved14 = 64,
+            Reserved15 = 65,
+            DataPreparationError = 68,
         }
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Data;
 using System.Globalization;
-using ViewModelBase;
 using WelneZo.HDDUtility.Properties;
 
 namespace WelneZo.HDDUtility

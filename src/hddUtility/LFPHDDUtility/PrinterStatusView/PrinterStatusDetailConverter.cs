@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows.Data;
 using System.Globalization;
-using ViewModelBase;
 using WelneZo.HDDUtility.Properties;
 
 namespace WelneZo.HDDUtility

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Data;
 using System.Globalization;
 using System.Windows;
-using ViewModelBase;
 using WelneZo.HDDUtility.Properties;
 
 namespace WelneZo.HDDUtility

@@ -385,7 +385,7 @@ namespace WelneZo.HDDUtility.Properties
 
                 string filename = Path.GetFileName(xmlPath);
                 ret = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                                    @"MIVOLIX\LFP HDD Utility",
+                                    "MIVOLIX", "LFP HDD Utility",
                                     filename);
             }
             else

@@ -699,7 +699,7 @@ namespace WelneZo.HDDUtility
 
             if (PrinterFactory.Instance.PrinterObj != null && mediaInfo != null)
             {
-                isTranslated = PrinterFactory.Instance.PrinterObj.GetMediaNameFromMediaInfo(mediaInfo, out paperTypeString);
+                isTranslated = PrinterFactory.Instance.PrinterObj.GetMediaNameFromMediaInfo(mediaInfo, ref paperTypeString);
             }
             else if (DefineConstants.papertypeIdToString.ContainsKey(paperTypeId))
             {
