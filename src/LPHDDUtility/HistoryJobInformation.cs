@@ -50,12 +50,12 @@ namespace WelneZo.HDDUtility
                 this.OnPropertyChanged("ColumnItem_8");
                 return;
             }
-            if (propertyName == "PageSumRequest")
+            if (propertyName == "PageSum")
             {
                 this.OnPropertyChanged("ColumnItem_9");
                 return;
             }
-            if (propertyName == "PrintCpyRequest")
+            if (propertyName == "PrintCpy")
             {
                 this.OnPropertyChanged("ColumnItem_10");
                 return;

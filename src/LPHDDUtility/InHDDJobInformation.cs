@@ -60,7 +60,7 @@ namespace WelneZo.HDDUtility
                 this.OnPropertyChanged("ColumnItem_10");
                 return;
             }
-            if (propertyName == "BeJobTimePerCpy")
+            if (propertyName == "BeJobTime" || propertyName == "PrintCpyRequest")
             {
                 this.OnPropertyChanged("ColumnItem_11");
                 return;

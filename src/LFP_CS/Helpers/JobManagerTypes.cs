@@ -34,4 +34,13 @@ namespace WelneZo.HDDUtility
         Deleting = 5,
         Moving = 6
     };
+
+    /// <summary>
+    /// ジョブ操作の結果コード
+    /// </summary>
+    internal enum JobManagerJobMethodReturnCode
+    {
+        ConnectError = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_ERROR,
+        JobOperationError = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_JOBBLOCK,
+    }
 }

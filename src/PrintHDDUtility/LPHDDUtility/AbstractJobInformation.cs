@@ -473,6 +473,7 @@ namespace WelneZo.HDDUtility
             set
             {
                 this._pageSum = value;
+                this.OnRelaytedPropertyChanged("PageSum");
             }
         }
         /**
@@ -487,6 +488,7 @@ namespace WelneZo.HDDUtility
             set
             {
                 this._printCpy = value;
+                this.OnRelaytedPropertyChanged("PrintCpy");
             }
         }
         /**
