@@ -18,9 +18,37 @@ namespace WelneZo.HDDUtility.Tests
             Environment.SetEnvironmentVariable("LFPHDD_PRINTERS",
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "printers.txt"));
             // Mono's WeakEventManager.SetCurrentManager throws NotImplementedException once; the manager
-            // is kept after that and its calls do nothing, so Printer.Dispose and its finalizer can run.
+            // is kept after that and its calls do nothing, so Printer.Dispose, its finalizer and
+            // PrinterFactory's registration of the printer run (and deliver no events).
             try { WeakEventTriggeredManager<TriggerTimer, EventArgs>.RemoveNullReferenceListener(new TriggerTimer(1)); }
             catch (NotImplementedException) { }
+        }
+
+        /// <summary>Picks a printer as PrinterListViewModel does and waits until PrinterFactory has created it.</summary>
+        public static void Select(string name = Plotter, string driver = PlotterDriver)
+        {
+            Switch(() => PrinterFactory.Instance.ChangePrinter(name, driver));
+        }
+
+        /// <summary>Runs what switches the printer and returns the change states PrinterFactory reported until it created the printer.</summary>
+        public static PrinterChangeState[] Switch(Action select)
+        {
+            var states = new List<PrinterChangeState>();
+            using (var created = new System.Threading.ManualResetEventSlim())
+            {
+                EventHandler<PrinterChangeEventArgs> handler = (s, e) =>
+                {
+                    states.Add(e.ChangeState);
+                    if (e.ChangeState == PrinterChangeState.Created) created.Set();
+                };
+                var factory = (IHaveEventHandler<PrinterChangeEventArgs>)PrinterFactory.Instance;
+                factory.EventTriggered += handler;
+                select();
+                var done = created.Wait(10000);
+                factory.EventTriggered -= handler;
+                if (!done) throw new TimeoutException("no printer created");
+            }
+            return states.ToArray();
         }
 
         public static Printer<TriggerTimer, EventArgs> Open(string name = Plotter, string driver = PlotterDriver)

@@ -2705,6 +2705,7 @@ namespace WelneZo.HDDUtility
 
                                 if (this._jobManagerObj != null)
                                 {
+                                    this._jobManagerObj.EnableFunction();
                                     this._jobManagerObj.EnumJobInformationOnCommandEvent();
                                 }
                             }
