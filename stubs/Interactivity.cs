@@ -103,16 +103,17 @@ namespace System.Windows.Interactivity
         }
     }
 
-    /// <summary>Fires on an event of SourceObject, or of the element when no source is set.</summary>
+    /// <summary>Fires on an event of SourceObject, or of the element when SourceObject is not set.</summary>
     public class EventTrigger : TriggerBase
     {
         public static readonly DependencyProperty SourceObjectProperty =
             DependencyProperty.Register("SourceObject", typeof(object), typeof(EventTrigger),
-            new PropertyMetadata((d, e) => ((EventTrigger)d).Subscribe(e.OldValue, e.NewValue)));
+            new PropertyMetadata((d, e) => ((EventTrigger)d).Retarget()));
 
         private static readonly MethodInfo OnEventMethod =
             typeof(EventTrigger).GetMethod("OnEvent", BindingFlags.NonPublic | BindingFlags.Instance);
 
+        private object _source;
         private Delegate _handler;
 
         public object SourceObject
@@ -131,21 +132,25 @@ namespace System.Windows.Interactivity
         protected override void OnAttached()
         {
             base.OnAttached();
-            if (SourceObject == null) Subscribe(null, AssociatedObject);
+            Retarget();
         }
 
-        private void Subscribe(object oldSource, object newSource)
+        /// <summary>Moves the event handler to the current source (a bound source may still be null).</summary>
+        private void Retarget()
         {
-            if (oldSource != null && _handler != null)
+            var source = ReadLocalValue(SourceObjectProperty) == DependencyProperty.UnsetValue ? AssociatedObject : SourceObject;
+            if (source == _source) return;
+            if (_source != null)
             {
-                oldSource.GetType().GetEvent(GetEventName()).RemoveEventHandler(oldSource, _handler);
-                _handler = null;
+                _source.GetType().GetEvent(GetEventName()).RemoveEventHandler(_source, _handler);
             }
-            if (newSource != null)
+            _source = source;
+            if (source != null)
             {
-                var info = newSource.GetType().GetEvent(GetEventName());
+                var info = source.GetType().GetEvent(GetEventName());
+                if (info == null) throw new ArgumentException(source.GetType() + " has no event " + GetEventName());
                 _handler = Delegate.CreateDelegate(info.EventHandlerType, this, OnEventMethod);
-                info.AddEventHandler(newSource, _handler);
+                info.AddEventHandler(source, _handler);
             }
         }
 
