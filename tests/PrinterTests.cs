@@ -25,8 +25,8 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(new uint[] { 880 }, StandIn.Jobs(printer, JobKindValue.IsJobsHistories).Ids());
 
             var stopped = 0;
-            printer.EnumJobsInQueue(25, (data, size) => { stopped++; return true; }, () => stopped == 2);
-            Assert.Equal(2, stopped);
+            Assert.Equal(DefineConstants.HDD_EXEC_ABORT, printer.EnumJobsInQueue(25, (data, size) => { stopped++; return true; }, () => stopped == 1));
+            Assert.Equal(1, stopped);
         }
 
         [Fact]
@@ -47,9 +47,13 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(Codes.CMDRC_NONE, printer.DeleteJob(901));
             Assert.Equal(new uint[] { 900 }, StandIn.Jobs(printer, JobKindValue.IsJobsInHdd).Ids());
 
+            // priority printing: the printed HDD job is moved to first under its own id
             Assert.Equal(Codes.CMDRC_NONE, printer.PrintJob(900, 3, "dave"));
-            var copy = StandIn.Jobs(printer, JobKindValue.IsJobsInQue).Last();
-            Assert.Equal(new object[] { "photo", "dave", (ushort)3, (ushort)1 }, new object[] { copy.JobName, copy.UserName, copy.PrintCpyRequest, copy.Status });
+            Assert.Equal(Codes.CMDRC_NONE, printer.MoveToFirstJob(900));
+            Assert.Equal(new uint[] { 1000, 900, 1003, 1002 }, StandIn.Jobs(printer, JobKindValue.IsJobsInQue).Ids());
+            var copy = job(JobKindValue.IsJobsInQue, 900);
+            Assert.Equal(new object[] { "photo", "dave", (ushort)3, (ushort)1, TimeSpan.FromMinutes(38) },
+                new object[] { copy.JobName, copy.UserName, copy.PrintCpyRequest, copy.Status, copy.BeJobTime });
             var fetched = new List<byte[]>();
             printer.GetJobInAllByJobID((data, size) => { fetched.Add(data); return true; }, copy.JobId);
             Assert.Single(fetched);

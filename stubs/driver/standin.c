@@ -11,7 +11,8 @@
  *   gcc -shared -fPIC -Wall -O2 -o libLFPDriverAccess.so standin.c -lpthread
  *   gcc -shared -fPIC -Wall -O2 -o libwinspool.drv.so   standin.c -lpthread
  * Strings crossing the boundary are UTF-16; BOOL results are int32 1/0;
- * job commands return 0 (done), -1 (printer unreachable), -2 (job refused).
+ * job commands return 0 (done), -1 (printer unreachable), -2 (job refused);
+ * an enumeration that the cancel callback stops returns -3 (processing aborted).
  */
 #define _POSIX_C_SOURCE 200809L
 #include <stddef.h>
@@ -30,9 +31,9 @@
 #define MAXJ 256  /* jobs per list */
 #define MAXI 64   /* items per job */
 #define MAXMN 32  /* medianame entries per printer */
-enum { CMDRC_NONE = 0, CMDRC_ERROR = -1, CMDRC_JOBBLOCK = -2 };
+enum { CMDRC_NONE = 0, CMDRC_ERROR = -1, CMDRC_JOBBLOCK = -2, HDD_EXEC_ABORT = -3 };
 enum { QUEUE, HDD, HISTORY };
-enum { T_ID = 0x05, T_USER = 0x0C, T_COPIES = 0x0F, T_STATUS = 0x11 };
+enum { T_ID = 0x05, T_USER = 0x0C, T_COPIES = 0x0F, T_STATUS = 0x11, T_TIME = 0x16 };
 
 typedef struct {
     uint16_t *serial;  int32_t serialSize;
@@ -424,10 +425,11 @@ static int32_t enum_list(void **h, int l, EnumCb cb, uint16_t maxJobs, CancelCb 
             if (l != QUEUE || (job_status(p->jobs[l][i]) == 2) == (pass == 0))
                 recs[n] = record(p->jobs[l][i], &sizes[n]), n++;
     unlock(p, 0);
-    for (int i = 0; i < n && !(isCancel && isCancel()); i++)
+    int i = 0;
+    for (; i < n && !(isCancel && isCancel()); i++)
         if (cb && recs[i]) cb(recs[i], sizes[i]);
-    for (int i = 0; i < n; i++) free(recs[i]);
-    return CMDRC_NONE;
+    for (int k = 0; k < n; k++) free(recs[k]);
+    return i < n ? HDD_EXEC_ABORT : CMDRC_NONE;
 }
 
 API int32_t EnumJobsInQueue(void **h, EnumCb cb, uint16_t maxJobs, CancelCb isCancel)
@@ -452,6 +454,8 @@ API int32_t GetJobInAllByJobID(void **h, EnumCb cb, uint32_t jobId)
     return CMDRC_NONE;
 }
 
+/* Queues a copy of the HDD job under its own id; its time (tag 0x16) is the HDD job's
+   time per copy times the copies asked, rounded up. */
 API int32_t PrintJob(void **h, uint32_t jobId, uint16_t copies, const uint16_t *userName)
 {
     Printer *p = reach(h);
@@ -460,16 +464,16 @@ API int32_t PrintJob(void **h, uint32_t jobId, uint16_t copies, const uint16_t *
     Job *j;
     if (i < 0 || copies == 0 || p->njobs[QUEUE] >= MAXJ || !(j = malloc(sizeof *j)))
         return unlock(p, CMDRC_JOBBLOCK);
-    uint32_t top = 0;
-    for (int l = QUEUE; l <= HISTORY; l++)
-        for (int k = 0; k < p->njobs[l]; k++)
-            if (job_id(p->jobs[l][k]) > top) top = job_id(p->jobs[l][k]);
     char user[256];
     to8(userName, user, sizeof user);
-    uint8_t id[4] = { top + 1, (top + 1) >> 8, (top + 1) >> 16, (top + 1) >> 24 };
     uint8_t c[2] = { copies, copies >> 8 };
     *j = *p->jobs[HDD][i];
-    put_item(j, T_ID, 0, id, 4, 1);
+    Item *had = find_item(j, T_COPIES), *time = find_item(j, T_TIME);
+    unsigned per = had && had->len >= 2 ? had->v[0] | had->v[1] << 8 : 1;
+    if (time && time->len >= 2 && per) {
+        unsigned t = ((time->v[0] | time->v[1] << 8) * copies + per - 1) / per;
+        time->v[0] = t; time->v[1] = t >> 8;
+    }
     set_status(j, 1);
     put_item(j, T_COPIES, 0, c, 2, 1);
     put_item(j, T_USER, 0, user, (int)strlen(user), 1);

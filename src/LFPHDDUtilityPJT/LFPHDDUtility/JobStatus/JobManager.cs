@@ -573,7 +573,7 @@ namespace WelneZo.HDDUtility
         private JobOperationEventArgs MoveToFirstOnCommand(List<AbstractJobInformation> targetJobInfoList)
         {
             // MoveToFirstJobのコマンド仕様が止むを得ず特殊な為、処理順を入れ替える
-            targetJobInfoList.Reverse();
+            targetJobInfoList = Enumerable.Reverse(targetJobInfoList).ToList();
 
             // intraweb・Camellia問題解消に伴い、Contoroller向けの複数ジョブの依存関係がある場合の
             // 特別なIDのチェック処理は不要になった
