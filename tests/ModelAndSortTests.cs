@@ -25,6 +25,16 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(21, Settings.Default.SupportPrinters.Count);
             Assert.Null(PrinterModelInformationFactory.CreatePrinterModelInformation("EPSON SC-P800 Series"));
         }
+
+        [Fact]
+        public void EachModelNamesTheMaintenanceBoxesItHas()
+        {
+            Func<string, int[]> boxes = name => PrinterModelInformationFactory.CreatePrinterModelInformation(name).MenteBoxNamesDictionary.Keys.ToArray();
+            Assert.Equal(new[] { 1, 2 }, boxes("EPSON SC-P10000 Series"));
+            Assert.Equal(new[] { 1, 2, 3 }, boxes("EPSON SC-P20000 Series"));
+            Assert.Equal(new[] { 2 }, boxes("EPSON SC-P6000 Series"));
+            Assert.Equal(new[] { 1, 2 }, boxes("EPSON SC-P8000 Series"));
+        }
     
         [Theory]
         [InlineData("ColumnItem_2", ListSortDirection.Ascending, new uint[] { 2, 3, 1 })]

@@ -91,7 +91,7 @@ namespace WelneZo.HDDUtility
 			_inkNamesDictionary.Add(9, WelneZo.HDDUtility.Properties.Resources.InkName_Y);
 			_inkNamesDictionary.Add(10, WelneZo.HDDUtility.Properties.Resources.InkName_VM);
 
-			if (_modelName == "MIVOLIX SC-P10000 Series" || _modelName == "MIVOLIX SC-P10000PS Series")
+			if (_modelName == DefineConstants.PRINTERMODEL_FUSION_44 || _modelName == DefineConstants.PRINTERMODEL_FUSION_44PS)
 			{
 				_menteBoxNamesDictionary.Add(1, WelneZo.HDDUtility.Properties.Resources.MentenanceBoxName_1);
 				_menteBoxNamesDictionary.Add(2, WelneZo.HDDUtility.Properties.Resources.MentenanceBoxName_2);

@@ -88,7 +88,7 @@ namespace WelneZo.HDDUtility
 			_inkNamesDictionary.Add(8, WelneZo.HDDUtility.Properties.Resources.InkName_LLK);
 			_inkNamesDictionary.Add(9, WelneZo.HDDUtility.Properties.Resources.InkName_VLM);
 
-			if (_modelName == "MIVOLIX SC-P7000 Series" || _modelName == "MIVOLIX SC-P6000 Series")
+			if (_modelName == DefineConstants.PRINTERMODEL_LAFIN_24 || _modelName == DefineConstants.PRINTERMODEL_LANDELL_24)
 			{
 				_menteBoxNamesDictionary.Add(2, WelneZo.HDDUtility.Properties.Resources.MentenanceBoxName_0);
 			}

@@ -2401,6 +2401,11 @@ namespace WelneZo.HDDUtility
                         ret = HDDUtility.Properties.Resources.PrintButtonText;
                         break;
                     }
+                case JobManagerProcessingState.Moving:
+                    {
+                        ret = HDDUtility.Properties.Resources.MoveToFirstButtonText;
+                        break;
+                    }
                 case JobManagerProcessingState.None:
                 default:
                     break;
