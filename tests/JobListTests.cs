@@ -58,6 +58,30 @@ namespace WelneZo.HDDUtility.Tests
         }
 
         [Fact]
+        public void PicksInQuickSuccessionEndWithTheLastOnePicked()
+        {
+            StandIn.Select();
+            var factory = (IHaveEventHandler<PrinterChangeEventArgs>)PrinterFactory.Instance;
+            for (int round = 0; round < 5; round++)
+            {
+                // the second and third picks arrive while the first one is being switched to
+                EventHandler<PrinterChangeEventArgs> more = null;
+                more = (s, e) =>
+                {
+                    if (e.ChangeState != PrinterChangeState.Created) return;
+                    factory.EventTriggered -= more;
+                    PrinterFactory.Instance.ChangePrinter("Annex T5000", "EPSON SC-T5000 Series");
+                    PrinterFactory.Instance.ChangePrinter(StandIn.Plotter, StandIn.PlotterDriver);
+                    System.Threading.Thread.Sleep(100);
+                };
+                factory.EventTriggered += more;
+                StandIn.Switch(() => PrinterFactory.Instance.ChangePrinter("Studio T3000", "EPSON SC-T3000 Series"));
+                System.Threading.Thread.Sleep(300);
+                Assert.Equal(StandIn.PlotterDriver, PrinterFactory.Instance.PrinterObj.DriverName);
+            }
+        }
+
+        [Fact]
         public void JobsOfEachKindBecomeTheColumnsOfTheList()
         {
             StandIn.Select();

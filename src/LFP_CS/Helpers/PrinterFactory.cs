@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 
 namespace WelneZo.HDDUtility
 {
@@ -33,6 +34,9 @@ namespace WelneZo.HDDUtility
 
         /// <summary>ステータス取得タイマー</summary>
         private TriggerTimer _statusTimer;
+
+        /// <summary>最後に選ばれたプリンタの通し番号</summary>
+        private int _lastPick;
 
         /// <summary>ステータス取得間隔(ms)</summary>
         private int _statusGetIntervalTime = (int)DefineConstants.SpanKind.Default;
@@ -77,17 +81,21 @@ namespace WelneZo.HDDUtility
         /// <param name="driverName">ドライバ名</param>
         public void ChangePrinter(string printerName, string driverName)
         {
-            Action<string, string> dlgt = ChangePrinterCore;
-            dlgt.BeginInvoke(printerName, driverName, ar => dlgt.EndInvoke(ar), null);
+            Action<string, string, int> dlgt = ChangePrinterCore;
+            dlgt.BeginInvoke(printerName, driverName, Interlocked.Increment(ref _lastPick), ar => dlgt.EndInvoke(ar), null);
         }
 
         /// <summary>
-        /// 現在のプリンタを破棄し、指定のプリンタを生成する
+        /// 現在のプリンタを破棄し、指定のプリンタを生成する (後から別のプリンタが選ばれていれば何もしない)
         /// </summary>
-        private void ChangePrinterCore(string printerName, string driverName)
+        private void ChangePrinterCore(string printerName, string driverName, int pick)
         {
             lock (_changeLockObject)
             {
+                if (pick != _lastPick)
+                {
+                    return;
+                }
                 if (PrinterObj != null)
                 {
                     Notify(PrinterChangeState.DestroyStart);
