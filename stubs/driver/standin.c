@@ -165,13 +165,15 @@ static void add_numbers(Job *j, int tag, int raw, const long *v, int n, int widt
     put_item(j, tag, raw, b, len, 0);
 }
 
-static uint32_t job_id(Job *j)
+/* The little-endian number in an item's first (at most 4) bytes; 0 without the item. */
+static uint32_t number(Item *it)
 {
-    Item *it = find_item(j, T_ID);
-    uint32_t id = 0;
-    for (int k = 0; it && k < it->len && k < 4; k++) id |= (uint32_t)it->v[k] << (8 * k);
-    return id;
+    uint32_t v = 0;
+    for (int k = 0; it && k < it->len && k < 4; k++) v |= (uint32_t)it->v[k] << (8 * k);
+    return v;
 }
+
+static uint32_t job_id(Job *j) { return number(find_item(j, T_ID)); }
 
 static int job_status(Job *j)
 {
@@ -469,10 +471,11 @@ API int32_t PrintJob(void **h, uint32_t jobId, uint16_t copies, const uint16_t *
     uint8_t c[2] = { copies, copies >> 8 };
     *j = *p->jobs[HDD][i];
     Item *had = find_item(j, T_COPIES), *time = find_item(j, T_TIME);
-    unsigned per = had && had->len >= 2 ? had->v[0] | had->v[1] << 8 : 1;
-    if (time && time->len >= 2 && per) {
-        unsigned t = ((time->v[0] | time->v[1] << 8) * copies + per - 1) / per;
-        time->v[0] = t; time->v[1] = t >> 8;
+    uint32_t per = had ? number(had) : 1;
+    if (time && per) {
+        uint32_t t = (number(time) * copies + per - 1) / per;
+        uint8_t tb[2] = { t, t >> 8 };
+        put_item(j, T_TIME, 0, tb, 2, 1);
     }
     set_status(j, 1);
     put_item(j, T_COPIES, 0, c, 2, 1);
