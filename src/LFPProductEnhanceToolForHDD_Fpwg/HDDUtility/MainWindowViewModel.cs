@@ -403,6 +403,11 @@ namespace WelneZo.HDDUtility
         private RelayCommand _printCommand;
 
         /// <summary>
+        /// jobs to move to first when the print has ended.
+        /// </summary>
+        private List<AbstractJobInformation> _moveToFirstJobinfosAfterPrint;
+
+        /// <summary>
         /// print command
         /// </summary>
         public ICommand PrintCommand
@@ -447,14 +452,14 @@ namespace WelneZo.HDDUtility
                     var userName = Environment.UserName;
                     var isMoveToPrimary = viewModel.IsSelectedPrimaryPrint;
 
-                    // request print command.
-                    JobManagerObj.PrintJobCommandEvent(jobinfoTrg, copyNum, userName);
-
                     if (isMoveToPrimary)
                     {
                         // request move to first command.
-                        JobManagerObj.MoveToFirstCommandEvent(jobinfoTrg);
+                        _moveToFirstJobinfosAfterPrint = jobinfoTrg;
                     }
+
+                    // request print command.
+                    JobManagerObj.PrintJobCommandEvent(jobinfoTrg, copyNum, userName);
                 }
             }
         }
@@ -2358,6 +2363,14 @@ namespace WelneZo.HDDUtility
                         }
                     case JobManagerProcessingState.Printing:
                         {
+                            var printed = _moveToFirstJobinfosAfterPrint == null ? null
+                                : _moveToFirstJobinfosAfterPrint.FindAll(e => info.SuccessedJobIDList.Contains(e.JobId));
+                            _moveToFirstJobinfosAfterPrint = null;
+                            if (printed != null && printed.Count > 0 && this._jobManagerObj != null)
+                            {
+                                this._jobManagerObj.MoveToFirstCommandEvent(printed);
+                            }
+
                             break;
                         }
                 }
