@@ -93,8 +93,9 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(TimeSpan.FromMinutes(25), printing.ColumnItem_13.JobDataValue);   // 45 min less the 20 min printed
             Assert.Equal("Premium Luster Photo Paper (260)", Text(printing.ColumnItem_8));
             Assert.Equal("840x1200", Text(queue[1].ColumnItem_7));
-            Assert.Equal(new DateTime(2024, 5, 6, 7, 20, 12), queue[1].ColumnItem_12.JobDataValue);
-            Assert.Equal(new DateTime(2024, 5, 6, 7, 50, 12), queue[3].ColumnItem_12.JobDataValue);
+            // the waiting jobs start once the printing job has had its 45 min (06:55:12 + 45 min), one after the other
+            Assert.Equal(new DateTime(2024, 5, 6, 7, 40, 12), queue[1].ColumnItem_12.JobDataValue);
+            Assert.Equal(new DateTime(2024, 5, 6, 8, 10, 12), queue[3].ColumnItem_12.JobDataValue);
             Assert.Equal(Resources.PaperSizeText62 + Resources.PaperSizeTextHorizontal, Text(queue[2].ColumnItem_7));
 
             var hdd = Fetch(JobKindValue.IsJobsInHdd, DefineConstants.LengthUnitKind.Item_Inch);
@@ -107,6 +108,16 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal("610x900", Text(history[0].ColumnItem_7));
             Assert.Equal(new TimeSpan(0, 19, 35), history[0].ColumnItem_13.JobDataValue);
             Assert.Equal((ushort)2, history[0].ColumnItem_9.JobDataValue);
+
+            // a new status also refreshes the time column, which shows the printing prefix; a row the list let go of notifies no more
+            var rows = new ObservableNotifiableCollection<AbstractJobInformation> { printing, hdd[0] };
+            var changed = new List<string>();
+            rows.ItemPropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            printing.StatusString = Resources.JobStatus4Text;
+            hdd[0].StatusString = Resources.JobStatus2Text;
+            rows.Clear();
+            printing.StatusString = Resources.JobStatus2Text;
+            Assert.Equal(new[] { "ColumnItem_3", "ColumnItem_13", "ColumnItem_3", "ColumnItem_11" }, changed);
         }
 
         [Fact]

@@ -65,6 +65,7 @@ namespace WelneZo.HDDUtility.Tests
             var printer = StandIn.Open();
             var replies = new List<UpdatePrinterStatusEventArgs>();
             ((IHaveEventHandler<UpdatePrinterStatusEventArgs>)printer).EventTriggered += (s, e) => replies.Add(e);
+            var cartridgesBefore = printer.CartridgeCodeList;
 
             // what the status timer's tick does
             Assert.True(printer.ReceiveWeakEvent(typeof(WeakEventTriggeredManager<TriggerTimer, EventArgs>), null, EventArgs.Empty));
@@ -74,6 +75,9 @@ namespace WelneZo.HDDUtility.Tests
                 new object[] { reply.Status, reply.ModelName, reply.Serial, reply.FwVersion, reply.DeviceInfo });
             Assert.Equal(new[] { 16, 32 }, reply.WarnningCode);
             Assert.Equal("127.0.0.1", printer.PrinterIPAdress);
+            // the cartridges come as a new list: one read before the reply is not changed under its reader
+            Assert.Equal(new ushort[] { 3, 7, 12 }, printer.CartridgeCodeList);
+            Assert.Empty(cartridgesBefore);
 
             var offline = StandIn.Open("Annex T5000", "EPSON SC-T5000 Series");
             offline.GetPrinterStatusCode();

@@ -18,8 +18,9 @@ namespace WelneZo.HDDUtility.Tests
             Environment.SetEnvironmentVariable("LFPHDD_PRINTERS",
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "printers.txt"));
             // Mono's WeakEventManager.SetCurrentManager throws NotImplementedException once; the manager
-            // is kept after that and its calls do nothing, so Printer.Dispose, its finalizer and
-            // PrinterFactory's registration of the printer run (and deliver no events).
+            // is kept after that and its calls do nothing, so Printer.Dispose and PrinterFactory's
+            // registration of the printer run (and deliver no events). A printer's finalizer ends in
+            // Mono's unimplemented ScheduleCleanup, which the test host's legacy exception policy ignores.
             try { WeakEventTriggeredManager<TriggerTimer, EventArgs>.RemoveNullReferenceListener(new TriggerTimer(1)); }
             catch (NotImplementedException) { }
         }

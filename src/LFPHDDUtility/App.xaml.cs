@@ -30,7 +30,17 @@ namespace WelneZo.Cymbal
             _appMutex = new Mutex(false, @"LFPHDDUtility_81565F1B-D25F-4142-9372-3B18371D10C5");
 
             //ミューテックスの所有権を要求
-            if (_appMutex.WaitOne(0, false) == false)
+            bool isOwned;
+            try
+            {
+                isOwned = _appMutex.WaitOne(0, false);
+            }
+            catch (AbandonedMutexException)
+            {
+                //前のインスタンスが異常終了していても、所有権は得られている
+                isOwned = true;
+            }
+            if (isOwned == false)
             {
                 //すでに起動していると判断して終了
                 Process thisProcess = Process.GetCurrentProcess();

@@ -23,6 +23,7 @@ namespace WelneZo.HDDUtility
             if (propertyName == "StatusString")
             {
                 this.OnPropertyChanged("ColumnItem_3");
+                this.OnPropertyChanged("ColumnItem_13");
                 return;
             }
             if (propertyName == "UserName")

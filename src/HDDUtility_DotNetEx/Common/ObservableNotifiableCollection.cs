@@ -51,6 +51,19 @@ namespace WelneZo.HDDUtility
             }
         }
 
+        /// <summary>
+        /// Remove all items.
+        /// <remarks>Resetの通知は削除した要素を持たないので、クリアの前に要素の変更通知を解除する</remarks>
+        /// </summary>
+        protected override void ClearItems()
+        {
+            foreach (T item in Items)
+            {
+                item.PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
+            }
+            base.ClearItems();
+        }
+
         #endregion
 
         #region private method

@@ -2138,6 +2138,7 @@ namespace WelneZo.Cymbal {
 						if ( this._prnStatusVWModel != null ) {
 							// プリンタステータス表示ビューへのイベント呼び出しを解除する 
 							WeakEventTriggeredManager<Printer<TriggerTimer, EventArgs>, UpdatePrinterStatusEventArgs>.RemoveListener(_prnStatusVWModel);
+							_prnStatusVWModel.Dispose();
 						}
 					}
 					// 操作できないようにインスタンスを削除する。

@@ -48,10 +48,10 @@ namespace WelneZo.Cymbal
             WeakEventTriggeredManager<TSource, TEventArgs>.CurrentManager.ProtectedRemoveListener(listener.EventSource, listener);
         }
 
-        // リスナー登録解除 (ナルリファレンス用)
+        // リスナー登録解除 (ナルリファレンス用: 消滅したリスナーの削除を予約し、残りがなければ購読を解除する)
         public static void RemoveNullReferenceListener(IHaveEventHandler<TEventArgs> source)
         {
-            WeakEventTriggeredManager<TSource, TEventArgs>.CurrentManager.StopListening(source);
+            WeakEventTriggeredManager<TSource, TEventArgs>.CurrentManager.ScheduleCleanup();
         }
         #endregion
 

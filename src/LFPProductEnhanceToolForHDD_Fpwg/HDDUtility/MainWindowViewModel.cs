@@ -2698,6 +2698,7 @@ namespace WelneZo.HDDUtility
                             {
                                 this._prnStatusVWModel.OnChangePrinterStatusEvent -= this._changePrinterStatusEventHandler;
                                 WeakEventTriggeredManager<Printer<TriggerTimer, EventArgs>, UpdatePrinterStatusEventArgs>.RemoveListener(this._prnStatusVWModel);
+                                this._prnStatusVWModel.Dispose();
                             }
                         }
 

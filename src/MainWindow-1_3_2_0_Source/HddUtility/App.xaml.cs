@@ -45,7 +45,17 @@ namespace WelneZo.HDDUtility
         {
             // アプリケーションの多重起動を抑止
             _appMutex = new Mutex(false, "LFPHDDUtility_81565F1B-D25F-4142-9372-3B18371D10C5");
-            if (!_appMutex.WaitOne(0, false))
+            bool isOwned;
+            try
+            {
+                isOwned = _appMutex.WaitOne(0, false);
+            }
+            catch (AbandonedMutexException)
+            {
+                // 前のHDD Utilityが異常終了していても、所有権は得られている
+                isOwned = true;
+            }
+            if (!isOwned)
             {
                 // 現在稼働中のHDD Utilityのプロセスを取得
                 Process processNow = Process.GetCurrentProcess();

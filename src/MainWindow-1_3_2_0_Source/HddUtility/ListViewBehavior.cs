@@ -52,6 +52,7 @@ namespace WelneZo.HDDUtility
 
             if (commandNew != null)
             {
+                listview.SelectionChanged -= OnSelectionChanged;
                 listview.SelectionChanged += OnSelectionChanged;
             }
             else

@@ -9,6 +9,7 @@ namespace WelneZo.HDDUtility
     class TriggerTimer : IDisposable, IHaveEventHandler<EventArgs>
     {
         private Timer _timer;
+        private readonly object _timerLock = new object();//停止とコールバックからの再設定の排他
         public event EventHandler<EventArgs> OnTimeHasCome;
         private long _interval;
         public long Interval
@@ -33,31 +34,43 @@ namespace WelneZo.HDDUtility
         }
         public void StopTimer()
         {
-            if(_timer != null)
+            lock (_timerLock)
             {
-                _timer.Dispose();
-                _timer = null;
+                if(_timer != null)
+                {
+                    _timer.Dispose();
+                    _timer = null;
+                }
             }
         }
         public void HoldTimer()
         {
-            if (_timer != null)
+            lock (_timerLock)
             {
-               _timer.Change(-1, -1);//停止
+                if (_timer != null)
+                {
+                   _timer.Change(-1, -1);//停止
+                }
             }
         }
         public void RestartTimer()
         {
-            if (_timer != null)
+            lock (_timerLock)
             {
-                _timer.Change(0, _interval);//実行
+                if (_timer != null)
+                {
+                    _timer.Change(0, _interval);//実行
+                }
             }
         }
         public void RestartTimerAfterInterval()
         {
-            if (_timer != null)
+            lock (_timerLock)
             {
-                _timer.Change(_interval, _interval);//設定した間隔実行
+                if (_timer != null)
+                {
+                    _timer.Change(_interval, _interval);//設定した間隔実行
+                }
             }
         }
         public void IntervalChange(int interval)

@@ -56,11 +56,12 @@ namespace WelneZo.HDDUtility
 
        /// <summary>
        /// remove reference listner.
+       /// (schedules a purge of the collected listeners; the source is stopped listening only when none is left)
        /// </summary>
        /// <param name="source">remvoe target source.</param>
         public static void RemoveNullReferenceListener(IHaveEventHandler<TEventArgs> source)
         {
-            CurrentManager.StopListening(source);
+            CurrentManager.ScheduleCleanup();
         }
 
        /// <summary>

@@ -21,6 +21,7 @@ namespace WelneZo.Cymbal
             else if (propertyName == @"StatusString")
             {
                 this.OnPropertyChanged(@"ColumnItem_3");
+                this.OnPropertyChanged(@"ColumnItem_13");
             }
             else if (propertyName == @"UserName")
             {

@@ -468,7 +468,10 @@ namespace WelneZo.HDDUtility
             bool success = false;
             lock (_disposeLockObject)
             {
-                success = _drvAccDllWrap.GetMediaInformation(ref _printerObjHandle, ref mis);
+                if (_drvAccDllWrap != null)
+                {
+                    success = _drvAccDllWrap.GetMediaInformation(ref _printerObjHandle, ref mis);
+                }
             }
             return success;
         }
@@ -665,17 +668,18 @@ namespace WelneZo.HDDUtility
 
                 GetPrinterInformation(ref pss);
 
-                // カートリッジコードリストの更新
+                // カートリッジコードリストの更新 (読み手が持つリストは変えず、新しいリストに差し替える)
                 if (pss.cartridgeCount > 0)
                 {
-                    this._cartridgeCodeList.Clear();
+                    List<ushort> cartridgeCodeList = new List<ushort>();
 
                     for (ushort iCar = 0; iCar < pss.cartridgeCount; iCar++)
                     {
                         ushort carCode = pss.cartridgeCode[iCar];
 
-                        this._cartridgeCodeList.Add(carCode);
+                        cartridgeCodeList.Add(carCode);
                     }
+                    this.CartridgeCodeList = cartridgeCodeList;
                 }
 
                 // IPアドレス取得可能なら、取得した値に更新

@@ -40,6 +40,8 @@ namespace WelneZo.HDDUtility
         private JobKindValue _curjobkind = JobKindValue.IsJobsInQue;
         /// <summary>本アプリで取得して表示しているプリンター</summary>
         private string _targetPrinterModelName;
+        /// <summary>取得中のジョブのタイプ (取得中に表示するタイプが変わっても、取得したデータはこのタイプで解析する)</summary>
+        private JobKindValue _targetJobKind = JobKindValue.IsJobsInQue;
 
         /// <summary>ジョブ管理情報取得の中断フラグ</summary>
         private volatile bool _enumJobsProcAbortFlag;
@@ -282,6 +284,7 @@ namespace WelneZo.HDDUtility
                 if (!IsCanceledEnumJobsFunction() && PrinterFactory.Instance.PrinterObj != null)
                 {
                     _targetPrinterModelName = PrinterFactory.Instance.PrinterObj.DriverName;
+                    _targetJobKind = CurJobkind;
 
                     // プリンターから情報を取得
                     if (this._currentUpdateJobInformationProcKind == JobInformationProcKind.Polling)
@@ -290,7 +293,7 @@ namespace WelneZo.HDDUtility
                         this._commandExcEvent.Set();
                     }
 
-                    switch (CurJobkind)
+                    switch (_targetJobKind)
                     {
                         case JobKindValue.IsNoSelected:
                             // 何もしないで抜ける
@@ -344,7 +347,7 @@ namespace WelneZo.HDDUtility
 
             JobInformationCreator jobInfoCreator = new JobInformationCreator(byteData);
 
-            AbstractJobInformation jobInfo = jobInfoCreator.CreateJobInformation(CurJobkind, _targetPrinterModelName);
+            AbstractJobInformation jobInfo = jobInfoCreator.CreateJobInformation(_targetJobKind, _targetPrinterModelName);
 
             // 想定場面では、Nullはあり得ないけど、念のためCheck
             if (jobInfo != null)

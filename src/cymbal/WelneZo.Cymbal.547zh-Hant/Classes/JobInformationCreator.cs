@@ -240,10 +240,11 @@ namespace WelneZo.Cymbal
 			System.Threading.Thread.CurrentThread.CurrentUICulture = System.Threading.Thread.CurrentThread.CurrentCulture;
 			ji.StatusString = JobStatusToString(ji.Status, ji.PrinterModelName);
 
+			TimeSpan? requiredTime = ji.BeJobTime;
 			ji.BeJobTime = AdjustBeJobTime(ji.PrinterModelName, ji.Status, ji.JobStrtTime, ji.BeJobTime);
 			if (excAdjustJobStrtTime)
 			{
-				ji.JobStrtTime = AdjustJobStrtTime(ji.PrinterModelName, ji.Status, ji.JobStrtTime, ref nextWaitingJobPrintStartTime, ji.BeJobTime);
+				ji.JobStrtTime = AdjustJobStrtTime(ji.PrinterModelName, ji.Status, ji.JobStrtTime, ref nextWaitingJobPrintStartTime, requiredTime);
 			}
 
 			ji.FrmdPaperSizeString = JobPaperSizeFormatedToString(ji.JobPaperSizeInfoObj, ji.PrinterModelName);

@@ -153,6 +153,17 @@ namespace WelneZo.HDDUtility.Properties
             }
             catch
             {
+                // 読み込めなかった設定項目には、デフォルト値を入力
+                foreach (SettingsProperty support in collection)
+                {
+                    if (ret[support.Name] == null)
+                    {
+                        SettingsPropertyValue ObjectToReturn = new SettingsPropertyValue(support);
+                        ObjectToReturn.SerializedValue = support.DefaultValue;
+                        ObjectToReturn.IsDirty = false;
+                        ret.Add(ObjectToReturn);
+                    }
+                }
             }
 
             // すべてのアプリケーション設定を戻す

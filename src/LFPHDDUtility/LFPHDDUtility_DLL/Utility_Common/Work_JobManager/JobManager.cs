@@ -53,6 +53,10 @@ namespace WelneZo.Cymbal
         /// </summary>
         private string _targetPrinterModelName;
         /// <summary>
+        /// 取得中のジョブの種類 (取得中に種類が変わっても、取得したデータはこの種類で解析する)
+        /// </summary>
+        private JobKindValue _targetJobKind;
+        /// <summary>
         /// 現在処理中のジョブ詳細情報取得の割り込み管理の種類
         /// </summary>
         private JobInformationProcKind _currentUpdateJobInformationProcKind = JobInformationProcKind.Non;
@@ -263,12 +267,13 @@ namespace WelneZo.Cymbal
                 if (IsCanceledEnumJobsFunction() == false && PrinterFactory.Instance.PrinterObj != null)
                 {
                     _targetPrinterModelName = PrinterFactory.Instance.PrinterObj.DriverName;
+                    _targetJobKind = CurJobkind;
                     if (_currentUpdateJobInformationProcKind == JobInformationProcKind.Polling)
                     {   // ポーリングで実行している場合、操作を妨げないため、印刷等の処理を優先させる
                         _commandExcEvent.WaitOne();
                         _commandExcEvent.Set();
                     }
-                    switch (CurJobkind)
+                    switch (_targetJobKind)
                     {
                         case JobKindValue.IsNoSelected:
                             break;
@@ -359,7 +364,7 @@ namespace WelneZo.Cymbal
         {
             bool ret = false;
             JobInformationCreator creator = new JobInformationCreator(byteData);
-            AbstractJobInformation jobInfor = creator.CreateJobInformation(CurJobkind, _targetPrinterModelName);
+            AbstractJobInformation jobInfor = creator.CreateJobInformation(_targetJobKind, _targetPrinterModelName);
             if (jobInfor != null)
             {
                 if (OnJobGeted != null)

@@ -15,6 +15,7 @@ namespace WelneZo.Cymbal
             else if (propertyName == "StatusString")
             {
                 OnPropertyChanged("ColumnItem_3");
+                OnPropertyChanged("ColumnItem_13");
             }
             else if (propertyName == "UserName")
             {

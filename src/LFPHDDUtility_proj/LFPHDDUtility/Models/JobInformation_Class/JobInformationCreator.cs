@@ -423,15 +423,16 @@ namespace WelneZo.HDDUtility
 
             jobInfo.StatusString = JobStatusToString(status: jobInfo.Status, modelName: jobInfo.PrinterModelName);
 
-            // ジョブ処理時間の書き換え
+            // ジョブ処理時間の書き換え (印刷開始予定時刻は書き換え前の処理時間から求める)
 
+            TimeSpan? requiredTime = jobInfo.BeJobTime;
             jobInfo.BeJobTime = AdjustBeJobTime(modelName: jobInfo.PrinterModelName, status: jobInfo.Status, jobStartTime: jobInfo.JobStrtTime, beJobTime: jobInfo.BeJobTime);
 
             // 印刷開始予定時刻の書き換え
 
             if (excAdjustJobStrtTime == true)
             {
-                jobInfo.JobStrtTime = AdjustJobStrtTime(modelName: jobInfo.PrinterModelName, status: jobInfo.Status, jobStartTime: jobInfo.JobStrtTime, nextWaitingJobPrintStartTime: ref nextWaitingJobPrintStartTime, beJobTime: jobInfo.BeJobTime);
+                jobInfo.JobStrtTime = AdjustJobStrtTime(modelName: jobInfo.PrinterModelName, status: jobInfo.Status, jobStartTime: jobInfo.JobStrtTime, nextWaitingJobPrintStartTime: ref nextWaitingJobPrintStartTime, beJobTime: requiredTime);
             }
 
             // 用紙サイズ、用紙使用サイズ、給紙元、用紙種別の書き換え

@@ -101,6 +101,7 @@ namespace WelneZo.HDDUtility
 					}
 						break;
 					case DefineConstants.JobDataType.PageNumData:		//印刷ページ
+					case DefineConstants.JobDataType.PageNumData_2:		//印刷ページ_2
 					case DefineConstants.JobDataType.PaperSizeData:		//用紙サイズ
 					case DefineConstants.JobDataType.PaperUseData:		//用紙の種類
 					case DefineConstants.JobDataType.PaperSrcData:		//フィーダ
