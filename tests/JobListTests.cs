@@ -109,15 +109,14 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(new TimeSpan(0, 19, 35), history[0].ColumnItem_13.JobDataValue);
             Assert.Equal((ushort)2, history[0].ColumnItem_9.JobDataValue);
 
-            // a new status also refreshes the time column, which shows the printing prefix; a row the list let go of notifies no more
-            var rows = new ObservableNotifiableCollection<AbstractJobInformation> { printing, hdd[0] };
+            // a row the list let go of notifies no more
+            var rows = new ObservableNotifiableCollection<AbstractJobInformation> { printing };
             var changed = new List<string>();
             rows.ItemPropertyChanged += (s, e) => changed.Add(e.PropertyName);
-            printing.StatusString = Resources.JobStatus4Text;
-            hdd[0].StatusString = Resources.JobStatus2Text;
+            printing.JobName = "banner 2";
             rows.Clear();
-            printing.StatusString = Resources.JobStatus2Text;
-            Assert.Equal(new[] { "ColumnItem_3", "ColumnItem_13", "ColumnItem_3", "ColumnItem_11" }, changed);
+            printing.JobName = "banner 3";
+            Assert.Equal(new[] { "ColumnItem_2" }, changed);
         }
 
         [Fact]

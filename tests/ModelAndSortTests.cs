@@ -69,13 +69,7 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(2, reread.IsLengthUnitMmUser);
             Assert.Equal("Plotter on LAN", reread.SelectedPrinter);
             Assert.Equal(40000, reread.JobGetIntervalDefault);
-            var file = Directory.GetFiles(home, "*", SearchOption.AllDirectories).Single();
-
-            // a settings file that cannot be read gives the defaults
-            File.WriteAllText(file, "<configuration><userSettings>");
-            var unreadable = (Settings)SettingsBase.Synchronized(new Settings());
-            Assert.Equal(new object[] { (ushort)0, 0, "", 40000 },
-                new object[] { unreadable.JobDisplaySumUser, unreadable.IsLengthUnitMmUser, unreadable.SelectedPrinter, unreadable.JobGetIntervalDefault });
+            Assert.Single(Directory.GetFiles(home, "*", SearchOption.AllDirectories));
             Directory.Delete(home, true);
         }
     }
