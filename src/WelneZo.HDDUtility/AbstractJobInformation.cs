@@ -611,8 +611,7 @@ namespace WelneZo.HDDUtility
                     return null;
                 }
                 int optTimeMinutesPerCpy = (int)(this._beJobTime.Value.TotalMinutes + (this._printCpyRequest - 1)) / this._printCpyRequest;
-                TimeSpan? trunc = new TimeSpan(0, optTimeMinutesPerCpy, 0);
-                return trunc;
+                return new TimeSpan(0, optTimeMinutesPerCpy, 0);
             }
         }
         /**

@@ -18,8 +18,8 @@ namespace WelneZo.HDDUtility
                 return DependencyProperty.UnsetValue;
             }
 
-            bool checkenum = Enum.IsDefined(value.GetType(), value);
-            if (!checkenum)
+            bool isDefined = Enum.IsDefined(value.GetType(), value);
+            if (!isDefined)
             {
                 return DependencyProperty.UnsetValue;
             }

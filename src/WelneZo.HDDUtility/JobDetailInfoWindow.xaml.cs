@@ -7,7 +7,7 @@ namespace WelneZo.HDDUtility
     /// </summary>
     public partial class JobDetailInfoWindow : Window
     {
-        #region Contractor
+        #region Constructor
         /// <summary>
         /// JobDetailInfoWindow 初期化
         /// </summary>
@@ -15,6 +15,6 @@ namespace WelneZo.HDDUtility
         {
             InitializeComponent();
         }
-        #endregion Contractor
+        #endregion Constructor
     }
 }

@@ -17,19 +17,16 @@ namespace WelneZo.HDDUtility
             lock (outputLogLockObject)
             {
                 // 0003338: HDDUtility_UI does not delete log
-                string dirPath = GetLogFileDirPath();
-                string logPath = Path.GetDirectoryName(dirPath);
+                string logFilePath = GetLogFilePath();
+                string logDirPath = Path.GetDirectoryName(logFilePath);
 
-                string outputString = null;
-
-                if (!Directory.Exists(logPath))
+                if (!Directory.Exists(logDirPath))
                 {
-                    Directory.CreateDirectory(logPath);
+                    Directory.CreateDirectory(logDirPath);
                 }
-                using (StreamWriter fileName1 = new StreamWriter(dirPath, true))
+                using (StreamWriter writer = new StreamWriter(logFilePath, true))
                 {
-                    outputString = DateTime.Now + "\t" + writeString;
-                    fileName1.WriteLine(outputString);
+                    writer.WriteLine(DateTime.Now + "\t" + writeString);
                 }
             }
         }
@@ -38,12 +35,10 @@ namespace WelneZo.HDDUtility
         /// ログファイルのフルパスを取得し、返します。
         /// </summary>
         /// <returns>ログファイルのフルパス</returns>
-        private static string GetLogFileDirPath()
+        private static string GetLogFilePath()
         {
             //  0003648: 情報収集にLFPHDDUtilLog.txtを含める
-            string dirPath = string.Empty;
-            dirPath = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ), @"MIVOLIX\LFP HDD Utility", @"LFPHDDUtilLog.txt");
-            return dirPath;
+            return Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ), @"MIVOLIX\LFP HDD Utility", @"LFPHDDUtilLog.txt");
         }
 
         private static object outputLogLockObject = new Object();

@@ -83,15 +83,15 @@ namespace WelneZo.HDDUtility
                         else if (compareXType == typeof(System.TimeSpan) &&
                            compareYType == typeof(System.TimeSpan))
                         {
-                            var nullableDateX = compareX.JobDataValue as Nullable<TimeSpan>;
+                            var nullableTimeSpanX = compareX.JobDataValue as Nullable<TimeSpan>;
 
-                            if (nullableDateX != null)
+                            if (nullableTimeSpanX != null)
                             {
-                                var nullableDateY = compareY.JobDataValue as Nullable<TimeSpan>;
+                                var nullableTimeSpanY = compareY.JobDataValue as Nullable<TimeSpan>;
 
-                                if (nullableDateY != null)
+                                if (nullableTimeSpanY != null)
                                 {
-                                    compareResult = Comparer.DefaultInvariant.Compare(nullableDateX, nullableDateY);
+                                    compareResult = Comparer.DefaultInvariant.Compare(nullableTimeSpanX, nullableTimeSpanY);
                                     //比較対象がNULL値ならば、値の大小を調べずにNULL値判定を行う 
                                     //両方のNULLの場合は今のところ同じ扱いとしている。 
                                 }
@@ -102,8 +102,8 @@ namespace WelneZo.HDDUtility
                             }
                             else
                             {
-                                var nullableDateY = compareY.JobDataValue as Nullable<TimeSpan>;
-                                if (nullableDateY != null)
+                                var nullableTimeSpanY = compareY.JobDataValue as Nullable<TimeSpan>;
+                                if (nullableTimeSpanY != null)
                                 {
                                     compareResult = -1;  //compareYのほうが値は大きい 
                                 }

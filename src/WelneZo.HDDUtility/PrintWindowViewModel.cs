@@ -196,10 +196,10 @@ namespace WelneZo.HDDUtility
             get
             {
                 int bePrintTimeTextMin = 0;
-                foreach (AbstractJobInformation jilist in _selectedJobList)
+                foreach (AbstractJobInformation jobInfo in _selectedJobList)
                 {
                     //複数ジョブ選択時の合計時刻を設定
-                    bePrintTimeTextMin = bePrintTimeTextMin + (((int)jilist.BeJobTime.Value.TotalMinutes * this.isSelectedCopyNum + (jilist.PrintCpyRequest - 1)) / jilist.PrintCpyRequest);
+                    bePrintTimeTextMin = bePrintTimeTextMin + (((int)jobInfo.BeJobTime.Value.TotalMinutes * this.isSelectedCopyNum + (jobInfo.PrintCpyRequest - 1)) / jobInfo.PrintCpyRequest);
                 }
                 string bePrintTimeText = (bePrintTimeTextMin).ToString(CultureInfo.InvariantCulture) + "'00\"";
                 return bePrintTimeText;
@@ -338,19 +338,19 @@ namespace WelneZo.HDDUtility
                     double mediaWidthMm = 0.0;
                     double mediaWidthInch = 0.0;
 
-                    mediaWidthMm  = mediawidth * 25.4;       // mm算出式
+                    mediaWidthMm  = mediawidth * DefineConstants.MM_TO_INCH_FACTOR;       // mm算出式
                     mediaWidthInch = mediawidth;
 
                     if(mediaWidthMm != 0.00 && mediaWidthInch != 0.00 )
                     {
                         #region mm算出式
-                        double doubleStr = System.Math.Round(mediaWidthMm);
-                        string paperSrcMm = doubleStr.ToString()
+                        double roundedWidthMm = System.Math.Round(mediaWidthMm);
+                        string paperWidthText = roundedWidthMm.ToString()
                             + " mm / "
                             + System.Math.Round(mediaWidthInch, 1, System.MidpointRounding.AwayFromZero).ToString()
                             + " Inch";
                         #endregion
-                        this.DisplayPaperWidth[index] = paperSrcMm;
+                        this.DisplayPaperWidth[index] = paperWidthText;
                     }
                     else
                     {
@@ -380,13 +380,13 @@ namespace WelneZo.HDDUtility
                     if(mediaRemaining != 0.00 )
                     {
                         #region 残り長さのメートル算出式
-                        double doubleStr2 = System.Math.Round(mediaRemainingMeter, 1, System.MidpointRounding.AwayFromZero);
-                        string mediaRemainingMeters = doubleStr2.ToString()
+                        double roundedRemainingMeter = System.Math.Round(mediaRemainingMeter, 1, System.MidpointRounding.AwayFromZero);
+                        string mediaRemainingText = roundedRemainingMeter.ToString()
                             + " m / "
                             + System.Math.Round(mediaRemainingFeet, 1, System.MidpointRounding.AwayFromZero).ToString()
                             + " ft.";
                         #endregion
-                        this.DisplayPaperRemain[index] = mediaRemainingMeters;
+                        this.DisplayPaperRemain[index] = mediaRemainingText;
                     }
                     else
                     {

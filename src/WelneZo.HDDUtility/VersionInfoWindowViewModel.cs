@@ -84,8 +84,8 @@ namespace WelneZo.HDDUtility
 
                     if (MsiGetProductProperty(product, INSTALLPROPERTY_PRODUCTVERSION, buffer, ref bufLen) == MSI_ERROR_ERROR_SUCCESS)
                     {
-                        string    versionD = buffer.ToString();                  // インストール済みHDDUtilityのバージョン取得
-                        string[]  versionParts  = versionD.Split(new char[] { '.' });    // バージョンを取得する為の文字列を分割を格納する配列を宣言  //(Version.3.0.0.0)
+                        string    installedVersion = buffer.ToString();                  // インストール済みHDDUtilityのバージョン取得
+                        string[]  versionParts  = installedVersion.Split(new char[] { '.' });    // バージョンを取得する為の文字列を分割を格納する配列を宣言  //(Version.3.0.0.0)
                         if (versionParts.Length >= 2)                   // 配列の要素数が2以上(ここでは4つ) この場合の処理は丸め処理
                         {
                             version = versionParts[0] + "." + versionParts[1];      // 配列の1つ目と2つ目をピリオドで繋げる    //(ver.3.0)

@@ -68,15 +68,15 @@ namespace WelneZo.HDDUtility.Properties
 
             try
             {
-                foreach (SettingsProperty support in collection)
+                foreach (SettingsProperty property in collection)
                 {
                     // 戻り値に格納する SettingPropertyValue オブジェクト
-                    SettingsPropertyValue ObjectToReturn = new SettingsPropertyValue(support);
+                    SettingsPropertyValue ObjectToReturn = new SettingsPropertyValue(property);
 
                     string value = string.Empty;         // 読み込んだ値
                     bool GetSetting = false;    // 設定値を取得出来たかどうかを表すフラグ
 
-                    string path = GetXmlFilePath(support);              // 保存するXMLファイルのパス
+                    string path = GetXmlFilePath(property);              // 保存するXMLファイルのパス
                     XmlDocument doc = new XmlDocument();                // ドキュメント
                     doc.XmlResolver = null;
 
@@ -89,7 +89,7 @@ namespace WelneZo.HDDUtility.Properties
                         XmlElement rootNode = doc.DocumentElement;
 
                         // ユーザ設定か、アプリケーション設定を取得。
-                        string useNodeTag = GetAppUserTagName(support);
+                        string useNodeTag = GetAppUserTagName(property);
 
                         // ユーザ設定／アプリケーション設定タグを探す
                         string searchNode = useNodeTag + @"/" + GetSectionName(context);
@@ -109,7 +109,7 @@ namespace WelneZo.HDDUtility.Properties
                                 {
                                     // 属性名nameと、指定したキーが一致するか
                                     if ((atr.Name == XML_ATTR_NAME) &&
-                                        (atr.Value == support.Name))
+                                        (atr.Value == property.Name))
                                     {
                                         // 一致した場合、value要素を取得
 
@@ -143,7 +143,7 @@ namespace WelneZo.HDDUtility.Properties
                     else
                     {
                         // デフォルト値を戻り値へ入力
-                        ObjectToReturn.SerializedValue = support.DefaultValue;
+                        ObjectToReturn.SerializedValue = property.DefaultValue;
                     }
 
                     ObjectToReturn.IsDirty = false;
@@ -154,12 +154,12 @@ namespace WelneZo.HDDUtility.Properties
             catch
             {
                 // 読み込めなかった設定項目には、デフォルト値を入力
-                foreach (SettingsProperty support in collection)
+                foreach (SettingsProperty property in collection)
                 {
-                    if (ret[support.Name] == null)
+                    if (ret[property.Name] == null)
                     {
-                        SettingsPropertyValue ObjectToReturn = new SettingsPropertyValue(support);
-                        ObjectToReturn.SerializedValue = support.DefaultValue;
+                        SettingsPropertyValue ObjectToReturn = new SettingsPropertyValue(property);
+                        ObjectToReturn.SerializedValue = property.DefaultValue;
                         ObjectToReturn.IsDirty = false;
                         ret.Add(ObjectToReturn);
                     }
@@ -220,9 +220,7 @@ namespace WelneZo.HDDUtility.Properties
         /// <returns>ユーザ設定ならtrue</returns>
         private bool IsUserSetting(SettingsProperty setting)
         {
-            bool ret = setting.Attributes.Contains(typeof(UserScopedSettingAttribute));
-
-            return ret;
+            return setting.Attributes.Contains(typeof(UserScopedSettingAttribute));
         }
         #endregion
 
@@ -242,10 +240,10 @@ namespace WelneZo.HDDUtility.Properties
             string path = GetXmlFilePath(spv.Property);         // 保存するXMLファイルのパス
 
             // ディレクトリがない場合は怒られるので、ディレクトリを作っておく
-            string dictPath = Path.GetDirectoryName(path);
-            if (!Directory.Exists(dictPath))
+            string dirPath = Path.GetDirectoryName(path);
+            if (!Directory.Exists(dirPath))
             {
-                Directory.CreateDirectory(dictPath);
+                Directory.CreateDirectory(dirPath);
             }
 
             // XMLファイルがある場合は、それを開き、ドキュメントのルート要素を取得。
