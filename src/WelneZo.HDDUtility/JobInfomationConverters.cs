@@ -13,7 +13,7 @@ namespace WelneZo.HDDUtility
 	{
 		#region IValueConverter メンバ
 
-		#region ConvertメソッV
+		#region Convertメソッド
 
 		/// <summary>
 		/// データに応じた情報に変更する
@@ -35,11 +35,11 @@ namespace WelneZo.HDDUtility
 				{
 					case DefineConstants.JobDataType.BeJobTimeData:
 					{				//時間
-						var pageData = data.JobDataValue as TimeSpan?;
-						if (pageData.HasValue)
+						var beJobTime = data.JobDataValue as TimeSpan?;
+						if (beJobTime.HasValue)
 						{
-							var minuteData = (int)(pageData.Value.TotalSeconds / 60);
-							var reminderData = (int)(pageData.Value.TotalSeconds % 60);
+							var minuteData = (int)(beJobTime.Value.TotalSeconds / 60);
+							var reminderData = (int)(beJobTime.Value.TotalSeconds % 60);
 							var firstResult = minuteData.ToString(CultureInfo.InvariantCulture) + "'" + reminderData.ToString("D2", CultureInfo.InvariantCulture) + "\"";
 							resultValue = EditBeJobTimeString(data, firstResult);
 						}
@@ -87,11 +87,11 @@ namespace WelneZo.HDDUtility
 
 					case DefineConstants.JobDataType.JobTimeData:		//印刷時間
 					{
-						var pageData = data.JobDataValue as TimeSpan?;
-						if (pageData.HasValue)
+						var jobTime = data.JobDataValue as TimeSpan?;
+						if (jobTime.HasValue)
 						{
-							var minuteData = (int)(pageData.Value.TotalSeconds / 60);
-							var reminderData = (int)(pageData.Value.TotalSeconds % 60);
+							var minuteData = (int)(jobTime.Value.TotalSeconds / 60);
+							var reminderData = (int)(jobTime.Value.TotalSeconds % 60);
 							resultValue = minuteData.ToString(CultureInfo.InvariantCulture) + "'" + reminderData.ToString("D2", CultureInfo.InvariantCulture) + "\"";
 						}
 						else
@@ -127,7 +127,7 @@ namespace WelneZo.HDDUtility
 
 					case DefineConstants.JobDataType.InkUseTotal:		//インク量（全ターゲット）
 					{
-						double ret = ((uint)data.JobDataValue) * 0.01;
+						double ret = ((uint)data.JobDataValue) * DefineConstants.INKUSEBIN_TO_ML_FACTOR;
 						resultValue = ret.ToString("N2");
 					}
 						break;
@@ -143,7 +143,7 @@ namespace WelneZo.HDDUtility
 					case DefineConstants.JobDataType.InkUse10:			//インク量10
 					case DefineConstants.JobDataType.InkUse11:			//インク量11
 					{
-						double ret = ((uint)data.JobDataValue) * 0.01;
+						double ret = ((uint)data.JobDataValue) * DefineConstants.INKUSEBIN_TO_ML_FACTOR;
 						resultValue = ret.ToString("N2");
 					}
 						break;
@@ -156,9 +156,9 @@ namespace WelneZo.HDDUtility
 			return resultValue;
 		}
 
-		#endregion ConvertメソッV
+		#endregion Convertメソッド
 
-		#region ConvertBackメソッV
+		#region ConvertBackメソッド
 
 		/// <summary>
 		/// コンバートしたデータをもとに戻す
@@ -173,7 +173,7 @@ namespace WelneZo.HDDUtility
 			throw new NotSupportedException();
 		}
 
-		#endregion ConvertBackメソッV
+		#endregion ConvertBackメソッド
 
 		#endregion IValueConverter メンバ
 
@@ -208,7 +208,7 @@ namespace WelneZo.HDDUtility
 	{
 		#region IValueConverter メンバ
 
-		#region ConvertメソッV
+		#region Convertメソッド
 
 		/// <summary>
 		/// データの情報に応じた情報に変更する
@@ -327,9 +327,9 @@ namespace WelneZo.HDDUtility
 			return resultValue;
 		}
 
-		#endregion ConvertメソッV
+		#endregion Convertメソッド
 
-		#region ConvertBackメソッV
+		#region ConvertBackメソッド
 
 		/// <summary>
 		/// コンバートしたデータをもとに戻す
@@ -344,7 +344,7 @@ namespace WelneZo.HDDUtility
 			throw new NotSupportedException();
 		}
 
-		#endregion ConvertBackメソッV
+		#endregion ConvertBackメソッド
 
 		#endregion IValueConverter メンバ
 	}

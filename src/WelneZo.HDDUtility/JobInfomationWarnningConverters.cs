@@ -167,13 +167,13 @@ namespace WelneZo.HDDUtility
 		{
 			StringBuilder returnStr = new StringBuilder(100);
 			JobWarningFactorForHoldingJob collectFactor = JobWarningFactorForHoldingJob.None;
-			HashSet<JobWarningInfoForHoldingJob> isWarningStateDictionary = new HashSet<JobWarningInfoForHoldingJob>();
+			HashSet<JobWarningInfoForHoldingJob> warningStates = new HashSet<JobWarningInfoForHoldingJob>();
 			for (int index = 0; (warnFlag > 0) && (index <= 32); warnFlag >>= 1, index++)
 			{
 				JobWarningInfoForHoldingJob warnningInfoForHoldingJob;
 				if (((warnFlag & 1) > 0) && (modelInfo.JobWarningInfoForHoldingJobDictionary.TryGetValue(index, out warnningInfoForHoldingJob)))
 				{
-					isWarningStateDictionary.Add(warnningInfoForHoldingJob);
+					warningStates.Add(warnningInfoForHoldingJob);
 					DefineConstants.JobWarningFactorForHoldingJob warnningFactor = JobHoldingInfoToFactor[warnningInfoForHoldingJob];
 					collectFactor |= warnningFactor;
 				}
@@ -188,77 +188,77 @@ namespace WelneZo.HDDUtility
 				returnStr.Append("[");
 				string warnningItemDetail;
 				bool isExistWarnningItemDetail = false;
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow1) && modelInfo.InkNamesDictionary.TryGetValue(1, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow1) && modelInfo.InkNamesDictionary.TryGetValue(1, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow2) && modelInfo.InkNamesDictionary.TryGetValue(2, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow2) && modelInfo.InkNamesDictionary.TryGetValue(2, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow3) && modelInfo.InkNamesDictionary.TryGetValue(3, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow3) && modelInfo.InkNamesDictionary.TryGetValue(3, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow4) && modelInfo.InkNamesDictionary.TryGetValue(4, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow4) && modelInfo.InkNamesDictionary.TryGetValue(4, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow5) && modelInfo.InkNamesDictionary.TryGetValue(5, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow5) && modelInfo.InkNamesDictionary.TryGetValue(5, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow6) && modelInfo.InkNamesDictionary.TryGetValue(6, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow6) && modelInfo.InkNamesDictionary.TryGetValue(6, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow7) && modelInfo.InkNamesDictionary.TryGetValue(7, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow7) && modelInfo.InkNamesDictionary.TryGetValue(7, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow8) && modelInfo.InkNamesDictionary.TryGetValue(8, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow8) && modelInfo.InkNamesDictionary.TryGetValue(8, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow9) && modelInfo.InkNamesDictionary.TryGetValue(9, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow9) && modelInfo.InkNamesDictionary.TryGetValue(9, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow10) && modelInfo.InkNamesDictionary.TryGetValue(10, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow10) && modelInfo.InkNamesDictionary.TryGetValue(10, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.InkLow11) && modelInfo.InkNamesDictionary.TryGetValue(11, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.InkLow11) && modelInfo.InkNamesDictionary.TryGetValue(11, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow1) && modelInfo.MenteBoxNamesDictionary.TryGetValue(1, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow1) && modelInfo.MenteBoxNamesDictionary.TryGetValue(1, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow2) && modelInfo.MenteBoxNamesDictionary.TryGetValue(2, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow2) && modelInfo.MenteBoxNamesDictionary.TryGetValue(2, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow3) && modelInfo.MenteBoxNamesDictionary.TryGetValue(3, out warnningItemDetail))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.MantenanceBoxLow3) && modelInfo.MenteBoxNamesDictionary.TryGetValue(3, out warnningItemDetail))
 				{
 					returnStr.Append(warnningItemDetail + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.PaperLow))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.PaperLow))
 				{
 					returnStr.Append(Resources.Paper_Text + "/");
 					isExistWarnningItemDetail = true;
@@ -274,17 +274,17 @@ namespace WelneZo.HDDUtility
 				returnStr.Append(Resources.HoldReason_3);
 				returnStr.Append("[");
 				bool isExistWarnningItemDetail = false;
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.PaperTypeDiff))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.PaperTypeDiff))
 				{
 					returnStr.Append(Resources.PaperTypeText + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.PaperSrcDiff))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.PaperSrcDiff))
 				{
 					returnStr.Append(Resources.PaperSrcText + "/");
 					isExistWarnningItemDetail = true;
 				}
-				if (isWarningStateDictionary.Contains(JobWarningInfoForHoldingJob.PaperSizeDiff))
+				if (warningStates.Contains(JobWarningInfoForHoldingJob.PaperSizeDiff))
 				{
 					returnStr.Append(Resources.FrmdPaperSizeText + "/");
 					isExistWarnningItemDetail = true;
@@ -356,7 +356,7 @@ namespace WelneZo.HDDUtility
 					}
 				}
 			}
-			return (string.IsNullOrEmpty(returnStr) ? (object)System.Windows.DependencyProperty.UnsetValue : returnStr);
+			return (string.IsNullOrEmpty(returnStr) ? System.Windows.DependencyProperty.UnsetValue : returnStr);
 		}
 
 		/// <summary>

@@ -30,7 +30,7 @@ namespace WelneZo.HDDUtility
             {
                 try
                 {
-					var deviceStatus = (DefineConstants.PrinterDeviceInfo2)Enum.Parse(typeof(DefineConstants.PrinterDeviceInfo2), eventArgs.DeviceInfo.ToString(CultureInfo.InvariantCulture));
+					var deviceInfo2 = (DefineConstants.PrinterDeviceInfo2)Enum.Parse(typeof(DefineConstants.PrinterDeviceInfo2), eventArgs.DeviceInfo.ToString(CultureInfo.InvariantCulture));
                     var printerStatus = (DefineConstants.PrinterStatusCodes)Enum.Parse(typeof(DefineConstants.PrinterStatusCodes), eventArgs.Status.ToString(CultureInfo.InvariantCulture));
                     var errCode = (DefineConstants.PrinterErrorCodes)Enum.Parse(typeof(DefineConstants.PrinterErrorCodes), eventArgs.ErrCode.ToString(CultureInfo.InvariantCulture));
 					
@@ -88,7 +88,7 @@ namespace WelneZo.HDDUtility
                     }
                     if(printerStatus != DefineConstants.PrinterStatusCodes.GetErr &&
                         printerStatus != DefineConstants.PrinterStatusCodes.NoSelectedPrinter &&
-                        (((byte)deviceStatus & 64) != 64))
+                        ((deviceInfo2 & DefineConstants.PrinterDeviceInfo2.HDDOptionFlag) != DefineConstants.PrinterDeviceInfo2.HDDOptionFlag))
                     {
                         result = Properties.Resources.PrinterStatus_SP;
                     }

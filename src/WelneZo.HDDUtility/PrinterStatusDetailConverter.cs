@@ -308,64 +308,64 @@ namespace WelneZo.HDDUtility
                                     if (printerInfo != null)
                                     {
                                         warnInfo.Append("[");
-                                        var flag = false;
+                                        var isAdded = false;
                                         string val;
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow1) && printerInfo.InkNamesDictionary.TryGetValue(1, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow2) && printerInfo.InkNamesDictionary.TryGetValue(2, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow3) && printerInfo.InkNamesDictionary.TryGetValue(3, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow4) && printerInfo.InkNamesDictionary.TryGetValue(4, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow5) && printerInfo.InkNamesDictionary.TryGetValue(5, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow6) && printerInfo.InkNamesDictionary.TryGetValue(6, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow7) && printerInfo.InkNamesDictionary.TryGetValue(7, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow8) && printerInfo.InkNamesDictionary.TryGetValue(8, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow9) && printerInfo.InkNamesDictionary.TryGetValue(9, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow10) && printerInfo.InkNamesDictionary.TryGetValue(10, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.InkLow11) && printerInfo.InkNamesDictionary.TryGetValue(11, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
-                                        if (flag)
+                                        if (isAdded)
                                         {
                                             warnInfo.Remove(warnInfo.Length - 1, 1);
                                         }
@@ -387,24 +387,24 @@ namespace WelneZo.HDDUtility
                                     if (printerInfo != null)
                                     {
                                         warnInfo.Append("[");
-                                        var flag = false;
+                                        var isAdded = false;
                                         string val;
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.MenteBoxLeftNearFull) && printerInfo.MenteBoxNamesDictionary.TryGetValue(1, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.MenteBoxRightNearFull) && printerInfo.MenteBoxNamesDictionary.TryGetValue(2, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
                                         if (warningCodes.Contains(DefineConstants.PrinterWarnningCodes.MenteBoxCenterNearFull) && printerInfo.MenteBoxNamesDictionary.TryGetValue(3, out val))
                                         {
                                             warnInfo.Append(val + "/");
-                                            flag = true;
+                                            isAdded = true;
                                         }
-                                        if (flag)
+                                        if (isAdded)
                                         {
                                             warnInfo.Remove(warnInfo.Length - 1, 1);
                                         }
@@ -431,7 +431,7 @@ namespace WelneZo.HDDUtility
 
                     if (status != DefineConstants.PrinterStatusCodes.GetErr
                         && status != DefineConstants.PrinterStatusCodes.NoSelectedPrinter
-                        && ((byte)deviceInfo2 & 64) != 64)
+                        && (deviceInfo2 & DefineConstants.PrinterDeviceInfo2.HDDOptionFlag) != DefineConstants.PrinterDeviceInfo2.HDDOptionFlag)
                     {
                         result = string.Empty;
                     }

@@ -76,7 +76,7 @@ namespace WelneZo.HDDUtility
 
                     if (status != DefineConstants.PrinterStatusCodes.GetErr
                         && status != DefineConstants.PrinterStatusCodes.NoSelectedPrinter
-                        && ((byte)deviceInfo2 & 64) != 64)
+                        && (deviceInfo2 & DefineConstants.PrinterDeviceInfo2.HDDOptionFlag) != DefineConstants.PrinterDeviceInfo2.HDDOptionFlag)
                     {
                         result = string.Empty;
                     }
