@@ -31,11 +31,11 @@ namespace WelneZo.HDDUtility
         {
             for (int index = 0 ; index < binaryData.Length ; )
             {
-                JobInfoBinary ojib = new JobInfoBinary();
+                JobInfoBinary jobInfoBinary = new JobInfoBinary();
 
                 // ヘッダ情報
 
-                ojib.haeder = binaryData[index];
+                jobInfoBinary.haeder = binaryData[index];
                 ++index;
                 if (index >= binaryData.Length)
                 {
@@ -44,8 +44,8 @@ namespace WelneZo.HDDUtility
 
                 // データサイズ
 
-                ojib.size = binaryData[index];
-                if (index + ojib.size >= binaryData.Length)
+                jobInfoBinary.size = binaryData[index];
+                if (index + jobInfoBinary.size >= binaryData.Length)
                 {
                     break;
                 }
@@ -53,13 +53,13 @@ namespace WelneZo.HDDUtility
 
                 // データ本体
 
-                if (ojib.size != 0)
+                if (jobInfoBinary.size != 0)
                 {
-                    ojib.contents = new byte[ojib.size];
-                    System.Array.Copy(binaryData, index, ojib.contents, 0, ojib.size);
-                    index += ojib.size;
+                    jobInfoBinary.contents = new byte[jobInfoBinary.size];
+                    System.Array.Copy(binaryData, index, jobInfoBinary.contents, 0, jobInfoBinary.size);
+                    index += jobInfoBinary.size;
 
-                    _jobInfoBinaryList.Add(ojib);
+                    _jobInfoBinaryList.Add(jobInfoBinary);
                 }
             }
         }
@@ -83,13 +83,13 @@ namespace WelneZo.HDDUtility
                     jobInfoObj = new HistoryJobInformation() { JobInfoType = DefineConstants.JobInformationType.JobInfoTypeHistory };
                     break;
 
-                // プリントキュー内ジョブ情報の時
+                // プリンタ内ジョブ情報の時
 
                 case JobKindValue.IsJobsInHdd:
                     jobInfoObj = new InHDDJobInformation() { JobInfoType = DefineConstants.JobInformationType.JobInfoTypeInHDD };
                     break;
 
-                // プリンタ内ジョブ情報の時
+                // プリントキュー内ジョブ情報の時
 
                 case JobKindValue.IsJobsInQue:
                     jobInfoObj = new InQueJobInformation() { JobInfoType = DefineConstants.JobInformationType.JobInfoTypeInQue };
@@ -102,178 +102,178 @@ namespace WelneZo.HDDUtility
                 {
                     jobInfoObj.PrinterModelName = printerModelName;
 
-                    foreach (JobInfoBinary ojib in _jobInfoBinaryList)
+                    foreach (JobInfoBinary jobInfoBinary in _jobInfoBinaryList)
                     {
                         // ジョブ情報のヘッダ値に基づいて設定する
 
-                        switch (ojib.haeder)
+                        switch (jobInfoBinary.haeder)
                         {
                             // [06h] 抽出情報 総数
 
                             case 0x06:
-                                jobInfoObj.NumInFilter = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.NumInFilter = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
                             // [05h] ジョブ ID
 
                             case 0x05:
-                                jobInfoObj.JobId = BitConverter.ToUInt32(ojib.contents, 0);
+                                jobInfoObj.JobId = BitConverter.ToUInt32(jobInfoBinary.contents, 0);
                                 break;
 
                             // [08h] ジョブ名
 
                             case 0x08:
-                                jobInfoObj.JobName = System.Text.Encoding.UTF8.GetString(ojib.contents);
+                                jobInfoObj.JobName = System.Text.Encoding.UTF8.GetString(jobInfoBinary.contents);
                                 break;
 
                             // [0Ch] ユーザ名
 
                             case 0x0C:
-                                jobInfoObj.UserName = System.Text.Encoding.UTF8.GetString(ojib.contents);
+                                jobInfoObj.UserName = System.Text.Encoding.UTF8.GetString(jobInfoBinary.contents);
                                 break;
 
                             // [0Dh] ホスト名
 
                             case 0x0D:
-                                jobInfoObj.HostName = System.Text.Encoding.UTF8.GetString(ojib.contents);
+                                jobInfoObj.HostName = System.Text.Encoding.UTF8.GetString(jobInfoBinary.contents);
                                 break;
 
                             // [11h] ジョブ状態遷移状態
 
                             case 0x11:
-                                jobInfoObj.Status = ojib.contents[0];
+                                jobInfoObj.Status = jobInfoBinary.contents[0];
                                 break;
 
                             // [19h] メディア情報
 
                             case 0x19:
-                                jobInfoObj.MediaInfomation = System.Text.Encoding.UTF8.GetString(ojib.contents);
+                                jobInfoObj.MediaInfomation = System.Text.Encoding.UTF8.GetString(jobInfoBinary.contents);
                                 break;
 
                             // [1Dh] 給紙元ID
 
                             case 0x1D:
-                                jobInfoObj.PaperSrc = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.PaperSrc = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
                             // [1Eh] 用紙種類ID
 
                             case 0x1E:
-                                jobInfoObj.PaperType = ojib.contents[0];
+                                jobInfoObj.PaperType = jobInfoBinary.contents[0];
                                 break;
 
                             //[1Fh] 定型用紙サイズID
 
                             case 0x1F:
-                                jobInfoObj.FrmdPaperSize = ojib.contents[0];
+                                jobInfoObj.FrmdPaperSize = jobInfoBinary.contents[0];
                                 break;
 
                             //[25h] ページ数
 
                             case 0x25:
-                                jobInfoObj.PageSum = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.PageSum = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
                             //[24h] 印刷部数
 
                             case 0x24:
-                                jobInfoObj.PrintCpy = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.PrintCpy = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
                             //[0Fh] 要求印刷部数
 
                             case 0x0F:
-                                jobInfoObj.PrintCpyRequest = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.PrintCpyRequest = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
                             //[10h] 要求ページ数
 
                             case 0x10:
-                                jobInfoObj.PageSumRequest = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.PageSumRequest = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
 
 
                             //[1Bh] 印刷開始時刻
 
                             case 0x1B:
-                                jobInfoObj.JobStrtTime = new DateTime(2000 + ojib.contents[0], ojib.contents[1], ojib.contents[2], ojib.contents[3], ojib.contents[4], ojib.contents[5]);
+                                jobInfoObj.JobStrtTime = new DateTime(2000 + jobInfoBinary.contents[0], jobInfoBinary.contents[1], jobInfoBinary.contents[2], jobInfoBinary.contents[3], jobInfoBinary.contents[4], jobInfoBinary.contents[5]);
                                 break;
 
                             //[1Ch] 印刷終了時刻
 
                             case 0x1C:
-                                jobInfoObj.JobEndTime = new DateTime(2000 + ojib.contents[0], ojib.contents[1], ojib.contents[2], ojib.contents[3], ojib.contents[4], ojib.contents[5]);
+                                jobInfoObj.JobEndTime = new DateTime(2000 + jobInfoBinary.contents[0], jobInfoBinary.contents[1], jobInfoBinary.contents[2], jobInfoBinary.contents[3], jobInfoBinary.contents[4], jobInfoBinary.contents[5]);
                                 break;
 
                             //[1Ah] ジョブ登録時刻 (状態【遷移】時刻)
 
                             case 0x1A:
-                                jobInfoObj.JobEntryTime = new DateTime(2000 + ojib.contents[0], ojib.contents[1], ojib.contents[2], ojib.contents[3], ojib.contents[4], ojib.contents[5]);
+                                jobInfoObj.JobEntryTime = new DateTime(2000 + jobInfoBinary.contents[0], jobInfoBinary.contents[1], jobInfoBinary.contents[2], jobInfoBinary.contents[3], jobInfoBinary.contents[4], jobInfoBinary.contents[5]);
                                 break;
 
                             // [22h] 使用インク量
 
                             case 0x22:
-                                if (ojib.size > 0)
+                                if (jobInfoBinary.size > 0)
                                 {
-                                    jobInfoObj.InkUse1 = BitConverter.ToUInt16(ojib.contents, 0);
+                                    jobInfoObj.InkUse1 = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 }
-                                if (ojib.size > 2)
+                                if (jobInfoBinary.size > 2)
                                 {
-                                    jobInfoObj.InkUse2 = BitConverter.ToUInt16(ojib.contents, 2);
+                                    jobInfoObj.InkUse2 = BitConverter.ToUInt16(jobInfoBinary.contents, 2);
                                 }
-                                if (ojib.size > 4)
+                                if (jobInfoBinary.size > 4)
                                 {
-                                    jobInfoObj.InkUse3 = BitConverter.ToUInt16(ojib.contents, 4);
+                                    jobInfoObj.InkUse3 = BitConverter.ToUInt16(jobInfoBinary.contents, 4);
                                 }
-                                if (ojib.size > 6)
+                                if (jobInfoBinary.size > 6)
                                 {
-                                    jobInfoObj.InkUse4 = BitConverter.ToUInt16(ojib.contents, 6);
+                                    jobInfoObj.InkUse4 = BitConverter.ToUInt16(jobInfoBinary.contents, 6);
                                 }
-                                if (ojib.size > 8)
+                                if (jobInfoBinary.size > 8)
                                 {
-                                    jobInfoObj.InkUse5 = BitConverter.ToUInt16(ojib.contents, 8);
+                                    jobInfoObj.InkUse5 = BitConverter.ToUInt16(jobInfoBinary.contents, 8);
                                 }
-                                if (ojib.size > 10)
+                                if (jobInfoBinary.size > 10)
                                 {
-                                    jobInfoObj.InkUse6 = BitConverter.ToUInt16(ojib.contents, 10);
+                                    jobInfoObj.InkUse6 = BitConverter.ToUInt16(jobInfoBinary.contents, 10);
                                 }
-                                if (ojib.size > 12)
+                                if (jobInfoBinary.size > 12)
                                 {
-                                    jobInfoObj.InkUse7 = BitConverter.ToUInt16(ojib.contents, 12);
+                                    jobInfoObj.InkUse7 = BitConverter.ToUInt16(jobInfoBinary.contents, 12);
                                 }
-                                if (ojib.size > 14)
+                                if (jobInfoBinary.size > 14)
                                 {
-                                    jobInfoObj.InkUse8 = BitConverter.ToUInt16(ojib.contents, 14);
+                                    jobInfoObj.InkUse8 = BitConverter.ToUInt16(jobInfoBinary.contents, 14);
                                 }
-                                if (ojib.size > 16)
+                                if (jobInfoBinary.size > 16)
                                 {
-                                    jobInfoObj.InkUse9 = BitConverter.ToUInt16(ojib.contents, 16);
+                                    jobInfoObj.InkUse9 = BitConverter.ToUInt16(jobInfoBinary.contents, 16);
                                 }
-                                if (ojib.size > 18)
+                                if (jobInfoBinary.size > 18)
                                 {
-                                    jobInfoObj.InkUse10 = BitConverter.ToUInt16(ojib.contents, 18);
+                                    jobInfoObj.InkUse10 = BitConverter.ToUInt16(jobInfoBinary.contents, 18);
                                 }
-                                if (ojib.size > 20)
+                                if (jobInfoBinary.size > 20)
                                 {
-                                    jobInfoObj.InkUse11 = BitConverter.ToUInt16(ojib.contents, 20);
+                                    jobInfoObj.InkUse11 = BitConverter.ToUInt16(jobInfoBinary.contents, 20);
                                 }
                                 break;
 
                             //[23h] 使用用紙サイズ
 
                             case 0x23:
-                                jobInfoObj.PaperUseW = BitConverter.ToUInt16(ojib.contents, 0);
-                                jobInfoObj.PaperUseH = BitConverter.ToUInt16(ojib.contents, 2);
+                                jobInfoObj.PaperUseW = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
+                                jobInfoObj.PaperUseH = BitConverter.ToUInt16(jobInfoBinary.contents, 2);
                                 break;
 
                             //[27h] 入力用紙サイズ(予想入力用紙サイズ)
 
                             case 0x27:
-                                jobInfoObj.BePaperUseW = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.BePaperUseW = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 if (jobInfoObj.BePaperUseH == 0)
                                 {
-                                    jobInfoObj.BePaperUseH = BitConverter.ToUInt16(ojib.contents, 2);
+                                    jobInfoObj.BePaperUseH = BitConverter.ToUInt16(jobInfoBinary.contents, 2);
                                 }
                                 break;
 
@@ -281,7 +281,7 @@ namespace WelneZo.HDDUtility
 
                             case 0x16:
                                 {
-                                    ushort workTime = BitConverter.ToUInt16(ojib.contents, 0);
+                                    ushort workTime = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                     jobInfoObj.BeJobTime = new TimeSpan(0, workTime, 0);
                                 }
                                 break;
@@ -289,20 +289,20 @@ namespace WelneZo.HDDUtility
                             //[26h]エラー警告通知設定情報
 
                             case 0x26:
-                                jobInfoObj.ExcWarnningUpper = ojib.contents[0];
-                                jobInfoObj.ExcWarnningLower = ojib.contents[1];
+                                jobInfoObj.ExcWarnningUpper = jobInfoBinary.contents[0];
+                                jobInfoObj.ExcWarnningLower = jobInfoBinary.contents[1];
                                 break;
 
                             //[12h]ジョブ処理停止原因
 
                             case 0x12:
-                                if (ojib.size == 2)
+                                if (jobInfoBinary.size == 2)
                                 {
-                                    jobInfoObj.HoldCause = BitConverter.ToUInt16(ojib.contents, 0);
+                                    jobInfoObj.HoldCause = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 }
-                                else if (ojib.size == 4)
+                                else if (jobInfoBinary.size == 4)
                                 {
-                                    jobInfoObj.HoldCause = BitConverter.ToUInt32(ojib.contents, 0);
+                                    jobInfoObj.HoldCause = BitConverter.ToUInt32(jobInfoBinary.contents, 0);
                                 }
                                 else
                                 {
@@ -313,7 +313,7 @@ namespace WelneZo.HDDUtility
                             //[29h]入力用紙サイズ
 
                             case 0x29:
-                                jobInfoObj.BePaperUseH = BitConverter.ToUInt16(ojib.contents, 0);
+                                jobInfoObj.BePaperUseH = BitConverter.ToUInt16(jobInfoBinary.contents, 0);
                                 break;
                         }
                     }
@@ -598,7 +598,7 @@ namespace WelneZo.HDDUtility
                         }
                         else
                         {
-                            formatedPaperSizeString = (((double)jobPSizeInfo.BePaperUseW) / 25.4).ToString("N2") + "x" + (((double)jobPSizeInfo.BePaperUseH) / 25.4).ToString("N2");
+                            formatedPaperSizeString = (jobPSizeInfo.BePaperUseW / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2");
                         }
                     }
                 }
@@ -636,7 +636,7 @@ namespace WelneZo.HDDUtility
                             }
                             else
                             {
-                                formatedPaperSizeString = (((double)jobPSizeInfo.BePaperUseW) / 25.4).ToString("N2") + "x" + (((double)jobPSizeInfo.BePaperUseH) / 25.4).ToString("N2");
+                                formatedPaperSizeString = (jobPSizeInfo.BePaperUseW / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2");
                             }
                         }
                     }
@@ -743,7 +743,7 @@ namespace WelneZo.HDDUtility
                     }
                     else
                     {
-                        formatedPaperUseString = (((double)jobPSizeInfo.PaperUseW) / 25.4).ToString("N2") + "x" + (((double)jobPSizeInfo.PaperUseH) / 25.4).ToString("N2");
+                        formatedPaperUseString = (jobPSizeInfo.PaperUseW / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2") + "x" + (jobPSizeInfo.PaperUseH / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2");
                     }
                 }
             }

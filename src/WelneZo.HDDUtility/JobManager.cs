@@ -271,7 +271,7 @@ namespace WelneZo.HDDUtility
             }
             
             CallBackEnumJobs proccessCallBack = enumJobsCallback.Invoke;
-            CallBackIsCancelFunc proccessIscanceledProccess = IsCanceledEnumJobsFunction;
+            CallBackIsCancelFunc isCancelCallBack = IsCanceledEnumJobsFunction;
 
             int retCode = -1;
 
@@ -300,15 +300,15 @@ namespace WelneZo.HDDUtility
                             break;
 
                         case JobKindValue.IsJobsHistories:
-                            retCode = PrinterFactory.Instance.PrinterObj.EnumHistoryOfJobs(CurJobDispSum, proccessCallBack, proccessIscanceledProccess);
+                            retCode = PrinterFactory.Instance.PrinterObj.EnumHistoryOfJobs(CurJobDispSum, proccessCallBack, isCancelCallBack);
                             break;
 
                         case JobKindValue.IsJobsInHdd:
-                            retCode = PrinterFactory.Instance.PrinterObj.EnumJobsInHDD(CurJobDispSum, proccessCallBack, proccessIscanceledProccess);
+                            retCode = PrinterFactory.Instance.PrinterObj.EnumJobsInHDD(CurJobDispSum, proccessCallBack, isCancelCallBack);
                             break;
 
                         case JobKindValue.IsJobsInQue:
-                            retCode = PrinterFactory.Instance.PrinterObj.EnumJobsInQueue(CurJobDispSum, proccessCallBack, proccessIscanceledProccess);
+                            retCode = PrinterFactory.Instance.PrinterObj.EnumJobsInQueue(CurJobDispSum, proccessCallBack, isCancelCallBack);
                             break;
 
                         default:
@@ -326,12 +326,12 @@ namespace WelneZo.HDDUtility
             // イベント通知:　取得処理終了
             if (this.OnEnumJobsStartEnd != null)
             {
-                GettingStartEndEventArgs geneas = new GettingStartEndEventArgs() { IsCommandProccess = isCommandProcces, State = JobManagerEnumJobState.Ended };
+                GettingStartEndEventArgs args = new GettingStartEndEventArgs() { IsCommandProccess = isCommandProcces, State = JobManagerEnumJobState.Ended };
                 if (retCode != FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE)
                 {
-                    geneas.State = JobManagerEnumJobState.AbnormalEnded;
+                    args.State = JobManagerEnumJobState.AbnormalEnded;
                 }
-                OnEnumJobsStartEnd(this, geneas);
+                OnEnumJobsStartEnd(this, args);
             }
         }
 
@@ -506,14 +506,14 @@ namespace WelneZo.HDDUtility
         /// <returns>処理の要否に関わらず、ジョブ取得を継続して良い場合はFalse</returns>
         private bool IsCanceledEnumJobsFunction()
         {
-            bool isNormality = false;
+            bool isCanceled = false;
 
             if (!_isThisValidate || _enumJobsProcAbortFlag)
             {
-                isNormality = true;
+                isCanceled = true;
             }
 
-            return isNormality;
+            return isCanceled;
         }
 
         #region ジョブオペレーション
@@ -589,7 +589,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -704,7 +704,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -819,7 +819,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -930,7 +930,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -1041,7 +1041,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -1152,7 +1152,7 @@ namespace WelneZo.HDDUtility
             }
 
             JobOperationEventArgs retval = new JobOperationEventArgs();
-            int prcResult = 0;
+            int prcResult = FujiXeroxDDSDK.CommandReturnCodes.CMDRC_NONE;
             if (PrinterFactory.Instance.PrinterObj != null)
             {
                 try
@@ -1320,12 +1320,12 @@ namespace WelneZo.HDDUtility
         {
             // ジョブ管理情報取得の中断
             _isThisValidate = false;
-            if (System.Threading.Monitor.TryEnter(_abortEnumJobsLockObject, 60000))
+            if (System.Threading.Monitor.TryEnter(_abortEnumJobsLockObject, DefineConstants.MAX_WAIT_TIME))
             {
                 try
                 {
                     _enumJobsProcAbortFlag = true;
-                    if (_enumJobsEvent.WaitOne(60000))
+                    if (_enumJobsEvent.WaitOne(DefineConstants.MAX_WAIT_TIME))
                     {
                         _enumJobsEvent.Set();
                     }
@@ -1333,7 +1333,7 @@ namespace WelneZo.HDDUtility
                     {
                         throw new TimeoutException();
                     }
-                    if (_commandEvent.WaitOne(60000))
+                    if (_commandEvent.WaitOne(DefineConstants.MAX_WAIT_TIME))
                     {
                         _commandEvent.Set();
                     }
@@ -1341,7 +1341,7 @@ namespace WelneZo.HDDUtility
                     {
                         throw new TimeoutException();
                     }
-                    if (_enumJobsSpecifiedJobIDEvent.WaitOne(60000))
+                    if (_enumJobsSpecifiedJobIDEvent.WaitOne(DefineConstants.MAX_WAIT_TIME))
                     {
                         _enumJobsSpecifiedJobIDEvent.Set();
                     }

@@ -39,7 +39,7 @@ namespace WelneZo.HDDUtility
 
         #endregion For PropertyChanged
 
-        #region For IDispose
+        #region For IDisposable
 
         /// <summary>
         /// Dispose.
@@ -63,7 +63,7 @@ namespace WelneZo.HDDUtility
                 _prnChgListener = null;
             }
 
-            if (Monitor.TryEnter(_disposeLockObject, 60000))
+            if (Monitor.TryEnter(_disposeLockObject, DefineConstants.MAX_WAIT_TIME))
             {
                 try
                 {
@@ -87,7 +87,7 @@ namespace WelneZo.HDDUtility
             }
             #endregion Dispose Objects
         }
-        #endregion For IDispose
+        #endregion For IDisposable
 
         #region For ShowViewRequest.
         /// <summary>
@@ -2018,9 +2018,9 @@ namespace WelneZo.HDDUtility
         /// </summary>
         private void LoadUserSettingJobDisplayMax()
         {
-            var defaultValue = (DefineConstants.DisplaySumKind)Enum.Parse(typeof(DefineConstants.DisplaySumKind), Properties.Settings.Default.JobDisplaySumDefault.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture));
+            var defaultValue = (DefineConstants.DisplaySumKind)Enum.Parse(typeof(DefineConstants.DisplaySumKind), Properties.Settings.Default.JobDisplaySumDefault.ToString(System.Globalization.CultureInfo.InvariantCulture));
             DefineConstants.DisplaySumKind kind;
-            if (Enum.TryParse<DefineConstants.DisplaySumKind>(Properties.Settings.Default.JobDisplaySumUser.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture), out kind)
+            if (Enum.TryParse<DefineConstants.DisplaySumKind>(Properties.Settings.Default.JobDisplaySumUser.ToString(System.Globalization.CultureInfo.InvariantCulture), out kind)
                 && Enum.IsDefined(typeof(DefineConstants.DisplaySumKind), kind))
             {
                 defaultValue = kind;
@@ -2101,9 +2101,9 @@ namespace WelneZo.HDDUtility
         /// </summary>
         private void LoadUserSettingLengthUnit()
         {
-            DefineConstants.LengthUnitKind defaultValue = (DefineConstants.LengthUnitKind)Enum.Parse(typeof(DefineConstants.LengthUnitKind), Properties.Settings.Default.IsLengthUnitMmDefault.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture));
+            DefineConstants.LengthUnitKind defaultValue = (DefineConstants.LengthUnitKind)Enum.Parse(typeof(DefineConstants.LengthUnitKind), Properties.Settings.Default.IsLengthUnitMmDefault.ToString(System.Globalization.CultureInfo.InvariantCulture));
             DefineConstants.LengthUnitKind kind;
-            if (Enum.TryParse<DefineConstants.LengthUnitKind>(Properties.Settings.Default.IsLengthUnitMmUser.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture), out kind)
+            if (Enum.TryParse<DefineConstants.LengthUnitKind>(Properties.Settings.Default.IsLengthUnitMmUser.ToString(System.Globalization.CultureInfo.InvariantCulture), out kind)
                 && Enum.IsDefined(typeof(DefineConstants.LengthUnitKind), kind))
             {
                 defaultValue = kind;
@@ -2158,9 +2158,9 @@ namespace WelneZo.HDDUtility
         /// </summary>
         private void LoadUserSettingTimerSpan()
         {
-            DefineConstants.SpanKind defaultValue = (DefineConstants.SpanKind)Enum.Parse(typeof(DefineConstants.SpanKind), Properties.Settings.Default.JobGetIntervalDefault.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture));
+            DefineConstants.SpanKind defaultValue = (DefineConstants.SpanKind)Enum.Parse(typeof(DefineConstants.SpanKind), Properties.Settings.Default.JobGetIntervalDefault.ToString(System.Globalization.CultureInfo.InvariantCulture));
             DefineConstants.SpanKind kind;
-            if (Enum.TryParse<DefineConstants.SpanKind>(Properties.Settings.Default.JobGetIntervalUser.ToString((IFormatProvider)System.Globalization.CultureInfo.InvariantCulture), out kind)
+            if (Enum.TryParse<DefineConstants.SpanKind>(Properties.Settings.Default.JobGetIntervalUser.ToString(System.Globalization.CultureInfo.InvariantCulture), out kind)
                 && Enum.IsDefined(typeof(DefineConstants.SpanKind), kind))
             {
                 defaultValue = kind;
@@ -2386,8 +2386,7 @@ namespace WelneZo.HDDUtility
         {
             string ret = HDDUtility.Properties.Resources.UnknownText;
 
-            JobManagerProcessingState state = processKind;
-            switch (state)
+            switch (processKind)
             {
                 case JobManagerProcessingState.Canceling:
                     {
@@ -2613,8 +2612,8 @@ namespace WelneZo.HDDUtility
         {
             AbstractJobInformation it = info.JobInformationData;
             it.JobPaperSizeInfoObj.LengthUnitKind = ConvertUserSettingLengthUnitToLengthUnitKind();
-            DateTime? checkValue = null;
-            JobInformationCreator.EditJobInformationForDisplay(ref it, ref checkValue, false);
+            DateTime? nextWaitingJobPrintStartTime = null;
+            JobInformationCreator.EditJobInformationForDisplay(ref it, ref nextWaitingJobPrintStartTime, false);
             this.ReplaceJobinfos(it);
         }
 
@@ -2961,8 +2960,7 @@ namespace WelneZo.HDDUtility
         /// <returns>true if you can exec command.</returns>
         private bool IsEnableDetailJobCommand()
         {
-            bool res = this.Jobinfos.ToList().FindAll(e => e.IsItemSelected).Count == 1;
-            return res;
+            return this.Jobinfos.ToList().FindAll(e => e.IsItemSelected).Count == 1;
         }
 
         /// <summary>
