@@ -11,33 +11,12 @@ namespace WelneZo.HDDUtility
     internal static class NativeMethods
     {
         /// <summary>
-        /// ドライバアクセスDLLのコールバック型
-        /// (Printer.cs の別名が指す名前。呼び出しには同じ形の CallBackEnumJobs / CallBackIsCancelFunc を使う)
-        /// </summary>
-        internal static class DelegateMethods
-        {
-            internal delegate bool EnumJobsDelegate([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] data, int size);
-
-            internal delegate bool IsCanselFuncForEnumJobDelegate();
-        }
-
-        /// <summary>
         /// ドライバアクセスDLL
         /// </summary>
         internal static class DriverAccessDll
         {
             /// <summary>DLL名</summary>
             private const string DLL_NAME = "LFPDriverAccess.dll";
-
-            /// <summary>
-            /// Printer.cs の別名が指す名前。呼び出しには同じレイアウトの PrinterStatusStruct を使う
-            /// </summary>
-            internal struct PRINT_STATUS_STRUCT { }
-
-            /// <summary>
-            /// Printer.cs の別名が指す名前。呼び出しには同じレイアウトの MediaInformationStruct を使う
-            /// </summary>
-            internal struct MEDIA_INFORMATION_STRUCT { }
 
             [DllImport(DLL_NAME, CharSet = CharSet.Unicode)]
             internal static extern bool CreatePrinterObject(string printerName, out IntPtr handle);

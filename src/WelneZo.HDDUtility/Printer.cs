@@ -4,10 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Windows;
 
-using CallBackEnumJobs = WelneZo.HDDUtility.NativeMethods.DelegateMethods.EnumJobsDelegate;
-using CallBackIsCancelFunc = WelneZo.HDDUtility.NativeMethods.DelegateMethods.IsCanselFuncForEnumJobDelegate;
-using PrinterStatusStruct = WelneZo.HDDUtility.NativeMethods.DriverAccessDll.PRINT_STATUS_STRUCT;
-using MediaInformationStruct = WelneZo.HDDUtility.NativeMethods.DriverAccessDll.MEDIA_INFORMATION_STRUCT;
 using WelneZo.HDDUtility.Properties;
 using System.Linq;
 using System.Globalization;
@@ -60,7 +56,7 @@ namespace WelneZo.HDDUtility
         private List<ushort> _cartridgeCodeList = new List<ushort>();
 
         /// <summary>lock object Cartridge Code List getter</summary>
-        private object __cartridgeCodeListGetLookObject = new object();
+        private object _cartridgeCodeListGetLookObject = new object();
 
         #endregion
 
@@ -125,7 +121,7 @@ namespace WelneZo.HDDUtility
             {
                 // Obtainment of printer status fail. "-1" sets to StatusCode and ErrCode.
                 eventArgs = new
-                        UpdatePrinterStatusEventArgs(-1, -1,
+                        UpdatePrinterStatusEventArgs((int)DefineConstants.PrinterStatusCodes.GetErr, (int)DefineConstants.PrinterErrorCodes.GetErr,
                             warnningCodeLst, this.DriverName, string.Empty,
                             string.Empty, 0);
             }
@@ -442,7 +438,7 @@ namespace WelneZo.HDDUtility
             get
             {
                 List<ushort> ret;
-                lock (__cartridgeCodeListGetLookObject)
+                lock (_cartridgeCodeListGetLookObject)
                 {
                     ret = _cartridgeCodeList;
                 }
@@ -450,7 +446,7 @@ namespace WelneZo.HDDUtility
             }
             set
             {
-                lock (__cartridgeCodeListGetLookObject)
+                lock (_cartridgeCodeListGetLookObject)
                 {
                     _cartridgeCodeList = value;
                 }
@@ -506,13 +502,13 @@ namespace WelneZo.HDDUtility
         public bool CheckNWStandby()
         {
             bool ret = false;
-            int ErrorCode_Err = -1;
+            int statusCode = -1;
 
             // プリンタのエラーコードを取得
-            ErrorCode_Err = GetPrinterStatusCode();
+            statusCode = GetPrinterStatusCode();
 
             // 届いたエラーコードがスタンバイを意味するかチェック
-            if (ErrorCode_Err == 0x13)
+            if (statusCode == (int)DefineConstants.PrinterStatusCodes.NWStandby)
             {
                 // スタンバイ中の場合
                 ret = true;
@@ -549,7 +545,6 @@ namespace WelneZo.HDDUtility
             pss.warnninCodeSize = pss.warnningCode.Length;
             pss.warnningCount = 0;
             pss.deviceInfo2 = 0;
-            pss.deviceInfo2 = 0;
             pss.cartridgeCode = new byte[20];
             pss.cartridgeCodeSize = pss.cartridgeCode.Length;
             pss.cartridgeCount = 0;
@@ -572,7 +567,7 @@ namespace WelneZo.HDDUtility
             }
             else
             {
-                ret = -1;
+                ret = (int)DefineConstants.PrinterStatusCodes.GetErr;
             }
 
             return ret;
@@ -739,7 +734,7 @@ namespace WelneZo.HDDUtility
         }
         #endregion
 
-        #region IHaveStatusEvent Members
+        #region IHaveEventHandler Members
 
         /// <summary>
         /// Trigger the event about status.

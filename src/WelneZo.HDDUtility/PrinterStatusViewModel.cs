@@ -34,8 +34,8 @@ namespace WelneZo.HDDUtility
             set
             {
                 _printerStatusEventArgs = value;
-                if (value.Status == 19 ||
-                    value.Status == -1)
+                if (value.Status == (int)DefineConstants.PrinterStatusCodes.NWStandby ||
+                    value.Status == (int)DefineConstants.PrinterStatusCodes.GetErr)
                 {
                     changePrinterStatusEventArgs.DoPolling = false;
                 }

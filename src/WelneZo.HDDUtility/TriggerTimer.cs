@@ -49,7 +49,7 @@ namespace WelneZo.HDDUtility
             {
                 if (_timer != null)
                 {
-                   _timer.Change(-1, -1);//停止
+                   _timer.Change(Timeout.Infinite, Timeout.Infinite);//停止
                 }
             }
         }
