@@ -83,7 +83,7 @@ namespace WelneZo.Cymbal
 
                 //クローズ要求イベント登録
                 System.EventHandler handler = null;
-                handler = new System.EventHandler((object d, EventArgs by) =>
+                handler = new System.EventHandler((object sender, EventArgs e) =>
                 {
                     _mainviewModel.RequestClose -= handler;
                     mainwindow.Close();

@@ -42,9 +42,9 @@ namespace WelneZo.Cymbal
                                 int minutespart = (int)(((TimeSpan)bejobtimevalue).TotalSeconds / 60);
                                 int secondpart = (int)(((TimeSpan)bejobtimevalue).TotalSeconds % 60);
 
-                                string tmp = minutespart.ToString(CultureInfo.InvariantCulture) + "'" + (secondpart.ToString("D2", CultureInfo.InvariantCulture) + "\"");
+                                string timeText = minutespart.ToString(CultureInfo.InvariantCulture) + "'" + (secondpart.ToString("D2", CultureInfo.InvariantCulture) + "\"");
 
-                                ret = EditBeJobTimeString(dataTypeValuePair, tmp);
+                                ret = EditBeJobTimeString(dataTypeValuePair, timeText);
                             }
                             else
                             {
@@ -183,7 +183,7 @@ namespace WelneZo.Cymbal
                     case DefineConstants.JobDataType.InkUse4:
                     case DefineConstants.JobDataType.InkUse5:
                         {
-                            double result = ((uint)dataTypeValuePair.JobDataValue * 0.01);
+                            double result = ((uint)dataTypeValuePair.JobDataValue * DefineConstants.INKUSEBIN_TO_ML_FACTOR);
                             ret = result.ToString("N2");//"F2"にすると0.001を四捨五入 → 整数,小数第一位表示
                                              //"N2"は0.001 → 整数,小数第一位,小数第二位
                             break;

@@ -421,7 +421,7 @@ namespace WelneZo.Cymbal
 						}
 						else
 						{
-							retVal = (jobPSizeInfo.BePaperUseW / 25.4).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / 25.4).ToString("N2");
+							retVal = (jobPSizeInfo.BePaperUseW / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2");
 						}
 					}
 				}
@@ -456,7 +456,7 @@ namespace WelneZo.Cymbal
 						}
 						else
 						{
-							retVal = (jobPSizeInfo.BePaperUseW / 25.4).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / 25.4).ToString("N2");
+							retVal = (jobPSizeInfo.BePaperUseW / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2") + "x" + (jobPSizeInfo.BePaperUseH / DefineConstants.MM_TO_INCH_FACTOR).ToString("N2");
 						}
 					}
 				}

@@ -245,9 +245,9 @@ namespace WelneZo.Cymbal
         /// <summary>
         /// ジョブ取得処理
         /// </summary>
-        /// <param name="funk">ジョブ取得完了時のコールバック関数</param>
+        /// <param name="enumJobsCallback">ジョブ取得完了時のコールバック関数</param>
         /// <param name="isCommandProcces">コマンド処理か否か</param>
-        public void UpdateJobInformation(CallBackEnumJobs funk, bool isCommandProcces)
+        public void UpdateJobInformation(CallBackEnumJobs enumJobsCallback, bool isCommandProcces)
         {
             if (IsCanceledEnumJobsFunction())
             {
@@ -258,7 +258,7 @@ namespace WelneZo.Cymbal
                 OnGettingStartEnd(this, new GettingStartEndEventArgs() { IsCommandProccess = isCommandProcces, State = JobManagerEnumJobState.Starting });
             }
             // プリンタ機能呼び出し用コールバック
-            CallBackEnumJobs enumJobsCallBack = new CallBackEnumJobs(funk);
+            CallBackEnumJobs enumJobsCallBack = new CallBackEnumJobs(enumJobsCallback);
             CallBackIsCancelFunc isCancelCallBack = new CallBackIsCancelFunc(IsCanceledEnumJobsFunction);
             int ret = -1;
             try
@@ -342,12 +342,12 @@ namespace WelneZo.Cymbal
         {
             bool ret = false;
             JobInformationCreator creator = new JobInformationCreator(byteData);
-            AbstractJobInformation jobInfor = creator.CreateJobInformation(CurJobkind, _targetPrinterModelName);
-            if (jobInfor != null)
+            AbstractJobInformation jobInfo = creator.CreateJobInformation(CurJobkind, _targetPrinterModelName);
+            if (jobInfo != null)
             {
                 if (OnJobGetedSpecifiedJobIDs != null)
                 {
-                    OnJobGetedSpecifiedJobIDs(this, new JobGetEventArgs() { JobInformationData = jobInfor });
+                    OnJobGetedSpecifiedJobIDs(this, new JobGetEventArgs() { JobInformationData = jobInfo });
                 }
                 ret = true;
             }
@@ -364,12 +364,12 @@ namespace WelneZo.Cymbal
         {
             bool ret = false;
             JobInformationCreator creator = new JobInformationCreator(byteData);
-            AbstractJobInformation jobInfor = creator.CreateJobInformation(_targetJobKind, _targetPrinterModelName);
-            if (jobInfor != null)
+            AbstractJobInformation jobInfo = creator.CreateJobInformation(_targetJobKind, _targetPrinterModelName);
+            if (jobInfo != null)
             {
                 if (OnJobGeted != null)
                 {
-                    OnJobGeted(this, new JobGetEventArgs() { JobInformationData = jobInfor });
+                    OnJobGeted(this, new JobGetEventArgs() { JobInformationData = jobInfo });
                 }
 
                 ret = true;

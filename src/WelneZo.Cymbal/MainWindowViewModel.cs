@@ -1566,14 +1566,14 @@ namespace WelneZo.Cymbal {
 		/// </summary>
 		private void LoadUserSettingLengthUnit()
 		{
-			DefineConstants.LengthUnitKind defolt = (DefineConstants.LengthUnitKind)Enum.Parse(typeof(DefineConstants.LengthUnitKind), Settings.Default.IsLengthUnitMmDefault.ToString(CultureInfo.InvariantCulture));
+			DefineConstants.LengthUnitKind defaultValue = (DefineConstants.LengthUnitKind)Enum.Parse(typeof(DefineConstants.LengthUnitKind), Settings.Default.IsLengthUnitMmDefault.ToString(CultureInfo.InvariantCulture));
 			// Load時にユーザー設定が有効か取得する。
 			DefineConstants.LengthUnitKind usrSetting;
 			if ( Enum.TryParse(Settings.Default.IsLengthUnitMmUser.ToString(CultureInfo.InvariantCulture), out usrSetting) == true && Enum.IsDefined(typeof(DefineConstants.LengthUnitKind), usrSetting) == true ) {
-				defolt = usrSetting;
+				defaultValue = usrSetting;
 			}
 			// プロパティに対してはsetterを用いること。
-			switch ( defolt ) {
+			switch ( defaultValue ) {
 				case DefineConstants.LengthUnitKind.Item_Mm:
 					LengthUnitKindMm = true;
 					break;
@@ -1593,14 +1593,14 @@ namespace WelneZo.Cymbal {
 		/// </summary>
 		private void LoadUserSettingTimerSpan()
 		{
-			DefineConstants.SpanKind defolt = (DefineConstants.SpanKind)Enum.Parse(typeof(DefineConstants.SpanKind), Settings.Default.JobGetIntervalDefault.ToString(CultureInfo.InvariantCulture));
+			DefineConstants.SpanKind defaultValue = (DefineConstants.SpanKind)Enum.Parse(typeof(DefineConstants.SpanKind), Settings.Default.JobGetIntervalDefault.ToString(CultureInfo.InvariantCulture));
 			// Load時にユーザー設定が有効か取得する。
 			DefineConstants.SpanKind usrSetting;
 			if ( Enum.TryParse(Settings.Default.JobGetIntervalUser.ToString(CultureInfo.InvariantCulture), out usrSetting) == true && Enum.IsDefined(typeof(DefineConstants.SpanKind), usrSetting) == true ) {
-				defolt = usrSetting;
+				defaultValue = usrSetting;
 			}
 			// プロパティに対してはsetterを用いること。
-			switch ( defolt ) {
+			switch ( defaultValue ) {
 				case DefineConstants.SpanKind.Short:
 					GetTimerSpanShort = true;
 					break;
@@ -1623,14 +1623,14 @@ namespace WelneZo.Cymbal {
 		/// </summary>
 		private void LoadUserSettingJobDisplayMax()
 		{
-			DefineConstants.DisplaySumKind defolt = (DefineConstants.DisplaySumKind)Enum.Parse(typeof(DefineConstants.DisplaySumKind), Settings.Default.JobDisplaySumDefault.ToString(CultureInfo.InvariantCulture));
+			DefineConstants.DisplaySumKind defaultValue = (DefineConstants.DisplaySumKind)Enum.Parse(typeof(DefineConstants.DisplaySumKind), Settings.Default.JobDisplaySumDefault.ToString(CultureInfo.InvariantCulture));
 			// Load時にユーザー設定が有効か取得する。
 			DefineConstants.DisplaySumKind usrSetting;
 			if ( Enum.TryParse(Settings.Default.JobDisplaySumUser.ToString(CultureInfo.InvariantCulture), out usrSetting) == true && Enum.IsDefined(typeof(DefineConstants.DisplaySumKind), usrSetting) == true ) {
-				defolt = usrSetting;
+				defaultValue = usrSetting;
 			}
 			// プロパティに対してはsetterを用いること。
-			switch ( defolt ) {
+			switch ( defaultValue ) {
 				case DefineConstants.DisplaySumKind.Item_25:
 					JobDisplayMax25 = true;
 					break;
@@ -2284,15 +2284,15 @@ namespace WelneZo.Cymbal {
 				case JobKindValue.IsJobsInQue:
 					// 　印刷
 					if ( Item.Status == prnMLInfo.JobStatusCodePrinting ) {
-						vwmodel = (new PrintingJobDetailInfoWindowViewModel(Item) as AbstractJobDetailInfoWindowViewModel);
+						vwmodel = new PrintingJobDetailInfoWindowViewModel(Item);
 					}
 					// 　印刷待ち
 					else if ( Item.Status == prnMLInfo.JobStatusCodeWaiting ) {
-						vwmodel = (new WaitingJobDetailInfoWindowViewModel(Item) as AbstractJobDetailInfoWindowViewModel);
+						vwmodel = new WaitingJobDetailInfoWindowViewModel(Item);
 					}
 					// 　待機 
 					else if ( Item.Status == prnMLInfo.JobStatusCodeHolding ) {
-						vwmodel = (new HoldingJobDetailInfoWindowViewModel(Item) as AbstractJobDetailInfoWindowViewModel);
+						vwmodel = new HoldingJobDetailInfoWindowViewModel(Item);
 					}
 					break;
 				default:
@@ -2406,7 +2406,7 @@ namespace WelneZo.Cymbal {
 											if ( PrinterFactory.Instance != null ) {
 												PrnMLInfo = PrinterModelInformationFactory.CreatePrinterModelInformation(PrinterFactory.Instance.PrinterObj.DriverName);
 											}
-											if ( e.IsItemSelected && e.JobInfoType == 0 && PrnMLInfo != null && e.Status == PrnMLInfo.JobStatusCodeWaiting ) {
+											if ( e.IsItemSelected && e.JobInfoType == DefineConstants.JobInformationType.JobInfoTypeInQue && PrnMLInfo != null && e.Status == PrnMLInfo.JobStatusCodeWaiting ) {
 												ischeck = true;
 											}
 											return ischeck;
@@ -2433,7 +2433,7 @@ namespace WelneZo.Cymbal {
 											if ( PrinterFactory.Instance != null ) {
 												PrnMLInfo = PrinterModelInformationFactory.CreatePrinterModelInformation(PrinterFactory.Instance.PrinterObj.DriverName);
 											}
-											if ( e.IsItemSelected && e.JobInfoType == 0 && PrnMLInfo != null && e.Status == PrnMLInfo.JobStatusCodeHolding ) {
+											if ( e.IsItemSelected && e.JobInfoType == DefineConstants.JobInformationType.JobInfoTypeInQue && PrnMLInfo != null && e.Status == PrnMLInfo.JobStatusCodeHolding ) {
 												ischeck = true;
 											}
 											return ischeck;
@@ -2456,7 +2456,7 @@ namespace WelneZo.Cymbal {
 			List<AbstractJobInformation> checkJobinfos = this.Jobinfos.ToList();
 			return checkJobinfos.Exists(e => {
 											bool ischeck = false;
-											if ( e.IsItemSelected && e.JobInfoType == 0 ) {
+											if ( e.IsItemSelected && e.JobInfoType == DefineConstants.JobInformationType.JobInfoTypeInQue ) {
 												ischeck = true;
 											}
 											return ischeck;

@@ -70,9 +70,9 @@ namespace WelneZo.Cymbal
             {
                 if (_manager == null)
                 {
-                    Type dcManagerType = typeof(WeakEventTriggeredManager<TSource, TEventArgs>);
+                    Type managerType = typeof(WeakEventTriggeredManager<TSource, TEventArgs>);
                     _manager = new WeakEventTriggeredManager<TSource, TEventArgs>();
-                    WeakEventTriggeredManager<TSource, TEventArgs>.SetCurrentManager(dcManagerType, _manager);
+                    WeakEventTriggeredManager<TSource, TEventArgs>.SetCurrentManager(managerType, _manager);
                 }
                 return _manager;
             }
@@ -108,7 +108,7 @@ namespace WelneZo.Cymbal
             _disposed = false;
 
             //イベントソース登録
-            EventSource = source as IHaveEventHandler<TEventArgs>;
+            EventSource = source;
         }
 
         // デストラクタ
