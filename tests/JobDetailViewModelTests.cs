@@ -70,7 +70,7 @@ namespace WelneZo.HDDUtility.Tests
             Assert.Equal(expected, rows.Select(r => r.JobDataType).ToArray());
             Assert.Equal("map", rows[0].JobDataValue);
             Assert.Equal((ushort)4, rows[7].JobDataValue);
-            Assert.Equal((DateTime?)Start, rows[8].JobDataValue);
+            Assert.Equal(Start, rows[8].JobDataValue);
             Assert.Equal(TimeSpan.FromMinutes(11), rows[9].JobDataValue);
         }
 
@@ -101,7 +101,7 @@ namespace WelneZo.HDDUtility.Tests
             };
             Assert.Equal(expected, rows.Select(r => r.JobDataType).ToArray());
             Assert.Equal((ushort)2, rows[8].JobDataValue);
-            Assert.Equal((DateTime?)Start, rows[9].JobDataValue);
+            Assert.Equal(Start, rows[9].JobDataValue);
             Assert.Equal(TimeSpan.FromMinutes(12), rows[11].JobDataValue);
             Assert.Equal((ushort)status, rows[11].OptionInfo);
         }

@@ -31,7 +31,7 @@ namespace WelneZo.HDDUtility.Tests
         public void DiscoveryListsTheSupportedPrintersOfTheSpooler()
         {
             Settings.Default.SelectedPrinter = string.Empty;
-            var list = new PrinterListViewModel(21000);
+            var list = new PrinterListViewModel((int)DefineConstants.SpanKind.Short);
 
             Assert.Equal(new[] { "LFP Plotter", "Studio T3000", "Annex T5000" }, list.Printers.Select(p => p.PrinterName));
             Assert.Equal("EPSON SC-T3000 Series", list.Printers[1].DriverName);
@@ -49,7 +49,7 @@ namespace WelneZo.HDDUtility.Tests
             StandIn.Select();
             Settings.Default.SelectedPrinter = "Studio T3000";
             PrinterListViewModel list = null;
-            var states = StandIn.Switch(() => list = new PrinterListViewModel(21000));
+            var states = StandIn.Switch(() => list = new PrinterListViewModel((int)DefineConstants.SpanKind.Short));
 
             Assert.Equal("Studio T3000", list.SelectedPrinter.PrinterName);
             Assert.Equal(new[] { PrinterChangeState.DestroyStart, PrinterChangeState.DestroyEnd, PrinterChangeState.Created }, states);

@@ -54,7 +54,7 @@ namespace WelneZo.HDDUtility.Tests
 
         public static Printer<TriggerTimer, EventArgs> Open(string name = Plotter, string driver = PlotterDriver)
         {
-            return new Printer<TriggerTimer, EventArgs>(name, driver, new TriggerTimer(40000));
+            return new Printer<TriggerTimer, EventArgs>(name, driver, new TriggerTimer((int)DefineConstants.SpanKind.Default));
         }
 
         /// <summary>The jobs one enumeration hands to the callback, parsed as JobManager parses them (rejected records left out).</summary>

@@ -7,9 +7,9 @@
  * its own in-memory copy of its printer; job operations change that copy,
  * never the file.
  *
- * Built twice from this source (Mono maps DllImport("X.dll") to libX.so):
- *   gcc -shared -fPIC -Wall -O2 -o libLFPDriverAccess.so standin.c -lpthread
- *   gcc -shared -fPIC -Wall -O2 -o libwinspool.drv.so   standin.c -lpthread
+ * Built once and copied under the second name (Mono maps DllImport("X.dll") to libX.so):
+ *   gcc -shared -fPIC -O2 -o libLFPDriverAccess.so standin.c -lpthread
+ *   cp libLFPDriverAccess.so libwinspool.drv.so
  * Strings crossing the boundary are UTF-16; BOOL results are int32 1/0;
  * job commands return 0 (done), -1 (printer unreachable), -2 (job refused);
  * an enumeration that the cancel callback stops returns -3 (processing aborted).
@@ -456,7 +456,7 @@ API int32_t GetJobInAllByJobID(void **h, EnumCb cb, uint32_t jobId)
     return CMDRC_NONE;
 }
 
-/* Queues a copy of the HDD job under its own id; its time (tag 0x16) is the HDD job's
+/* Queues a copy of the HDD job under its own id; its time (T_TIME) is the HDD job's
    time per copy times the copies asked, rounded up. */
 API int32_t PrintJob(void **h, uint32_t jobId, uint16_t copies, const uint16_t *userName)
 {
@@ -470,10 +470,10 @@ API int32_t PrintJob(void **h, uint32_t jobId, uint16_t copies, const uint16_t *
     to8(userName, user, sizeof user);
     uint8_t c[2] = { copies, copies >> 8 };
     *j = *p->jobs[HDD][i];
-    Item *had = find_item(j, T_COPIES), *time = find_item(j, T_TIME);
-    uint32_t per = had ? number(had) : 1;
-    if (time && per) {
-        uint32_t t = (number(time) * copies + per - 1) / per;
+    Item *copies_item = find_item(j, T_COPIES), *time_item = find_item(j, T_TIME);
+    uint32_t per = copies_item ? number(copies_item) : 1;
+    if (time_item && per) {
+        uint32_t t = (number(time_item) * copies + per - 1) / per;
         uint8_t tb[2] = { t, t >> 8 };
         put_item(j, T_TIME, 0, tb, 2, 1);
     }
