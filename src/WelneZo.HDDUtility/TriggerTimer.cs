@@ -45,31 +45,23 @@ namespace WelneZo.HDDUtility
         }
         public void HoldTimer()
         {
-            lock (_timerLock)
-            {
-                if (_timer != null)
-                {
-                   _timer.Change(Timeout.Infinite, Timeout.Infinite);//停止
-                }
-            }
+            ChangeTimer(Timeout.Infinite, Timeout.Infinite);//停止
         }
         public void RestartTimer()
         {
-            lock (_timerLock)
-            {
-                if (_timer != null)
-                {
-                    _timer.Change(0, _interval);//実行
-                }
-            }
+            ChangeTimer(0, _interval);//実行
         }
         public void RestartTimerAfterInterval()
+        {
+            ChangeTimer(_interval, _interval);//設定した間隔実行
+        }
+        private void ChangeTimer(long dueTime, long period)
         {
             lock (_timerLock)
             {
                 if (_timer != null)
                 {
-                    _timer.Change(_interval, _interval);//設定した間隔実行
+                    _timer.Change(dueTime, period);
                 }
             }
         }
